@@ -1,0 +1,18 @@
+namespace TeltaLin
+{
+    public partial class ForAntecedente
+    {
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::System.Web.UI.WebControls.TextBox txtIdAntecedente;
+        protected global::System.Web.UI.WebControls.TextBox txtIdExpediente;
+        protected global::System.Web.UI.WebControls.TextBox txtTipo;
+        protected global::System.Web.UI.WebControls.TextBox txtDescripcion;
+        protected global::System.Web.UI.WebControls.TextBox txtGravedad;
+        protected global::System.Web.UI.WebControls.TextBox txtFechaRegistro;
+        protected global::System.Web.UI.WebControls.Button btnAgregar;
+        protected global::System.Web.UI.WebControls.Button btnActualizar;
+        protected global::System.Web.UI.WebControls.Button btnBorrar;
+        protected global::System.Web.UI.WebControls.Button btnRegresar;
+        protected global::System.Web.UI.WebControls.Label lblMensaje;
+    }
+}

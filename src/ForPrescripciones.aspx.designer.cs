@@ -1,0 +1,21 @@
+namespace TeltaLin
+{
+    public partial class ForPrescripciones
+    {
+        protected global::System.Web.UI.WebControls.Label Label1;
+        protected global::System.Web.UI.WebControls.TextBox txtIdPrescripcion;
+        protected global::System.Web.UI.WebControls.TextBox txtIdExpediente;
+        protected global::System.Web.UI.WebControls.TextBox txtIdMedico;
+        protected global::System.Web.UI.WebControls.TextBox txtIdTratamiento;
+        protected global::System.Web.UI.WebControls.TextBox txtFechaPrescripcion;
+        protected global::System.Web.UI.WebControls.TextBox txtFechaInicio;
+        protected global::System.Web.UI.WebControls.TextBox txtFechaFin;
+        protected global::System.Web.UI.WebControls.TextBox txtObservaciones;
+        protected global::System.Web.UI.WebControls.TextBox txtEstado;
+        protected global::System.Web.UI.WebControls.Button btnAgregar;
+        protected global::System.Web.UI.WebControls.Button btnActualizar;
+        protected global::System.Web.UI.WebControls.Button btnBorrar;
+        protected global::System.Web.UI.WebControls.Button btnRegresar;
+        protected global::System.Web.UI.WebControls.Label lblMensaje;
+    }
+}

@@ -1,0 +1,8 @@
+namespace TeltaLin
+{
+    public partial class SiteMaster
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+    }
+}
