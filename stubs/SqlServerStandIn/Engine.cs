@@ -7,27 +7,12 @@ using SQLitePCL;
 
 enum SqlType { Int, BigInt, Bit, Decimal, Float, Date, DateTime, Time, NVarChar }
 
-class Column
-{
-    public string Name;
-    public SqlType Type;
-    public byte Precision, Scale;
-    public int MaxChars; // NVarChar: declared/needed length; -1 = nvarchar(max)
-}
+class Column { public string Name; public SqlType Type; public byte Precision, Scale; public int MaxChars; } // MaxChars -1: nvarchar(max)
 
-class StatementResult
-{
-    public List<Column> Columns; // null when the statement returns no rows
-    public List<object[]> Rows;
-    public long? Count;          // rows affected / returned, null when not reported
-    public ushort CurCmd;
-}
+// Columns null when the statement returns no rows; Count null when no count is reported.
+class StatementResult { public List<Column> Columns; public List<object[]> Rows; public long? Count; public ushort CurCmd; }
 
-class SqlError : Exception
-{
-    public int Number; public byte Class;
-    public SqlError(int number, byte cls, string message) : base(message) { Number = number; Class = cls; }
-}
+class SqlError(int number, byte cls, string message) : Exception(message) { public int Number = number; public byte Class = cls; }
 
 static class Engine
 {
@@ -73,21 +58,12 @@ static class Engine
         var cols = new List<(string Table, string Col, string Kind)>();
         foreach (var t in Execute("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'", null, out _, false)[0].Rows)
             foreach (var c in Execute($"PRAGMA table_info(\"{t[0]}\")", null, out _, false)[0].Rows)
-                if (DateKind((string)c[2]) is string kind) cols.Add(((string)t[0], (string)c[1], kind));
+                if (Translator.DateFunc((string)c[2] ?? "")?.ToUpperInvariant() is string kind) cols.Add(((string)t[0], (string)c[1], kind));
         foreach (var (t, c, kind) in cols)
             foreach (var ev in new[] { "INSERT", "UPDATE" })
                 Run($"CREATE TRIGGER \"tsql_{t}_{c}_{ev}\" AFTER {ev}{(ev == "UPDATE" ? $" OF \"{c}\"" : "")} ON \"{t}\" " +
                     $"WHEN NEW.\"{c}\" IS NOT tsql_fecha(NEW.\"{c}\", '{kind}') " +
                     $"BEGIN UPDATE \"{t}\" SET \"{c}\" = tsql_fecha(NEW.\"{c}\", '{kind}') WHERE rowid = NEW.rowid; END");
-    }
-
-    static string DateKind(string decl)
-    {
-        string t = (decl ?? "").Trim().ToUpperInvariant();
-        if (t.StartsWith("DATETIME") || t.StartsWith("SMALLDATETIME")) return "DATETIME";
-        if (t.StartsWith("DATE")) return "DATE";
-        if (t.StartsWith("TIME")) return "TIME";
-        return null;
     }
 
     const string ConversionFailed = "Conversion failed when converting date and/or time from character string.";

@@ -1,12 +1,14 @@
 // Stand-in for SQL Server used only on machines without it: speaks TDS (as Mono's System.Data.SqlClient uses it) and runs the SQL on SQLite.
-// Usage: SqlServerStandIn [--port 1433] --database <sqlite file> [--schema <T-SQL script run when the file does not exist>]
+// Usage: SqlServerStandIn [--port 1433] --database <sqlite file> [--schema <T-SQL script run when the file does not exist>] [--verbose]
 using System.Net;
 using System.Net.Sockets;
 
 int port = 1433;
 string database = null, schema = null;
-for (int i = 0; i + 1 < args.Length; i += 2)
+for (int i = 0; i < args.Length; i += 2)
 {
+    if (args[i] == "--verbose") { TdsSession.Verbose = true; i--; continue; }
+    if (i + 1 >= args.Length) { Console.Error.WriteLine($"missing value for {args[i]}"); return 2; }
     switch (args[i])
     {
         case "--port": port = int.Parse(args[i + 1]); break;
@@ -17,7 +19,7 @@ for (int i = 0; i + 1 < args.Length; i += 2)
 }
 if (database == null || (!File.Exists(database) && schema == null))
 {
-    Console.Error.WriteLine("usage: SqlServerStandIn [--port 1433] --database <sqlite file> --schema <T-SQL script>");
+    Console.Error.WriteLine("usage: SqlServerStandIn [--port 1433] --database <sqlite file> --schema <T-SQL script> [--verbose]");
     return 2;
 }
 

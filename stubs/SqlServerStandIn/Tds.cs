@@ -13,9 +13,7 @@ class TdsReader
     public byte Byte() => b[Pos++];
     public ushort UShort() { Pos += 2; return BitConverter.ToUInt16(b, Pos - 2); }
     public int Int() { Pos += 4; return BitConverter.ToInt32(b, Pos - 4); }
-    public uint UInt() { Pos += 4; return BitConverter.ToUInt32(b, Pos - 4); }
     public long Long() { Pos += 8; return BitConverter.ToInt64(b, Pos - 8); }
-    public ulong ULong() { Pos += 8; return BitConverter.ToUInt64(b, Pos - 8); }
     public byte[] Bytes(int n) { var r = new byte[n]; Array.Copy(b, Pos, r, 0, n); Pos += n; return r; }
     public string Unicode(int chars) => Encoding.Unicode.GetString(Bytes(chars * 2));
     public long UIntN(int n) { long v = 0; for (int i = 0; i < n; i++) v |= (long)Byte() << (8 * i); return v; }
@@ -48,61 +46,44 @@ class TdsSession
     readonly ushort spid;
     int packetSize = 4096;
     string database = "master";
+    public static bool Verbose;
 
     public TdsSession(TcpClient c, ushort spid) { client = c; net = c.GetStream(); this.spid = spid; }
 
     public void Run()
     {
-        try
-        {
-            while (ReadMessage() is (int type, byte[] data)) Handle(type, data);
-        }
-        catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException) { }
+        try { while (true) Handle(ReadMessage(out int type), type); }
+        catch (Exception e) when (e is IOException || e is SocketException || e is ObjectDisposedException || e is EndOfStreamException) { }
         catch (Exception e) { Console.Error.WriteLine("connection dropped: " + e); }
         finally { client.Close(); }
     }
 
     // One request: packets up to the one with the EOM status bit. The RESETCONNECTION bit needs nothing here.
-    (int, byte[])? ReadMessage()
+    byte[] ReadMessage(out int type)
     {
         var body = new MemoryStream();
         var header = new byte[8];
-        int type;
-        while (true)
+        do
         {
-            if (!ReadFull(header)) return null;
+            net.ReadExactly(header);
             type = header[0];
-            int len = (header[2] << 8) | header[3];
-            var payload = new byte[Math.Max(0, len - 8)];
-            if (!ReadFull(payload)) return null;
+            var payload = new byte[Math.Max(0, ((header[2] << 8) | header[3]) - 8)];
+            net.ReadExactly(payload);
             body.Write(payload);
-            if ((header[1] & 0x01) != 0) break;
-        }
-        return (type, body.ToArray());
-    }
-
-    bool ReadFull(byte[] buf)
-    {
-        int got = 0;
-        while (got < buf.Length)
-        {
-            int n = net.Read(buf, got, buf.Length - got);
-            if (n == 0) return false;
-            got += n;
-        }
-        return true;
+        } while ((header[1] & 0x01) == 0);
+        return body.ToArray();
     }
 
     // Splits a response into packets of the negotiated size (type 4 = tabular result).
-    void Send(TdsWriter w, int size = 0)
+    void Send(TdsWriter w, int size)
     {
         byte[] data = w.Ms.ToArray();
-        int chunk = (size > 0 ? size : packetSize) - 8, pos = 0;
-        byte id = 1;
         var buf = new MemoryStream();
+        int pos = 0;
+        byte id = 1;
         do
         {
-            int n = Math.Min(chunk, data.Length - pos);
+            int n = Math.Min(size - 8, data.Length - pos);
             bool last = pos + n >= data.Length;
             buf.Write(new byte[] { 4, (byte)(last ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), (byte)(spid >> 8), (byte)spid, id++, 0 });
             buf.Write(data, pos, n);
@@ -111,33 +92,29 @@ class TdsSession
         net.Write(buf.GetBuffer(), 0, (int)buf.Length);
     }
 
-    void Handle(int type, byte[] data)
+    void Handle(byte[] data, int type)
     {
         var w = new TdsWriter();
-        switch (type)
+        if (Verbose) Console.Error.WriteLine($"[{spid}] message type {type}, {data.Length} bytes");
+        try
         {
-            case 18: PreLogin(w); Send(w, 4096); return;
-            case 16: Login(data, w); Send(w, 4096); return;
-            case 6: Done(w, 0xFD, DoneAttn, 0, 0); break;
-            case 1:
-            case 3:
-                try
-                {
-                    if (type == 1) Batch(data, w); else Rpc(data, w);
-                }
-                catch (Exception e) when (e is not IOException)
-                {
-                    w = new TdsWriter();
-                    Error(w, new SqlError(50000, 16, "Request not understood by the stand-in: " + e.Message));
-                    Done(w, 0xFD, DoneError, 0, 0);
-                }
-                break;
-            default:
-                Error(w, new SqlError(50000, 16, $"TDS message type {type} is not supported by the stand-in."));
-                Done(w, 0xFD, DoneError, 0, 0);
-                break;
+            switch (type)
+            {
+                case 18: PreLogin(w); Send(w, 4096); return;
+                case 16: Login(data, w); Send(w, 4096); return;
+                case 6: Done(w, 0xFD, DoneAttn, 0, 0); break; // ATTENTION
+                case 1: Batch(data, w); break;
+                case 3: Rpc(data, w); break;
+                default: throw new NotSupportedException($"TDS message type {type}");
+            }
         }
-        Send(w);
+        catch (Exception e) when (e is not IOException)
+        {
+            w = new TdsWriter();
+            Error(w, new SqlError(50000, 16, "Not supported by the SQL Server stand-in: " + e.Message));
+            Done(w, 0xFD, DoneError, 0, 0);
+        }
+        Send(w, packetSize);
     }
 
     void PreLogin(TdsWriter w)
@@ -185,6 +162,7 @@ class TdsSession
     {
         int start = SkipAllHeaders(data);
         string sql = Encoding.Unicode.GetString(data, start, data.Length - start);
+        if (Verbose) Console.Error.WriteLine($"[{spid}] batch: {sql.Trim()}");
         var results = Engine.Execute(sql, null, out var err);
         for (int i = 0; i < results.Count; i++)
             WriteResult(w, results[i], 0xFD, i < results.Count - 1 || err != null);
@@ -219,6 +197,7 @@ class TdsSession
                 sql = values[0].Value as string ?? "";
                 var pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 foreach (var (name, value) in values.Skip(2)) pars[name.StartsWith("@") ? name : "@" + name] = value;
+                if (Verbose) Console.Error.WriteLine($"[{spid}] rpc: {sql.Trim()} | " + string.Join(", ", pars.Select(p => $"{p.Key}={p.Value ?? "NULL"}")));
                 results = Engine.Execute(sql, pars, out err);
             }
             foreach (var res in results) WriteResult(w, res, 0xFF, true);
@@ -243,15 +222,7 @@ class TdsSession
         byte t = r.Byte();
         switch (t)
         {
-            case 0x30: return (long)r.Byte();                       // INT1
-            case 0x34: return (long)(short)r.UShort();              // INT2
-            case 0x38: return (long)r.Int();                        // INT4
-            case 0x7F: return r.Long();                             // INT8
-            case 0x32: return (long)r.Byte();                       // BIT
-            case 0x3E: return BitConverter.Int64BitsToDouble(r.Long()); // FLT8
-            case 0x3B: return (double)BitConverter.Int32BitsToSingle(r.Int()); // FLT4
-            case 0x3D: return DateText(ReadDateTime(r, 8));         // DATETIME
-            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: // INTN BITN FLTN MONEYN DATETIMN GUID
+            case 0x26: case 0x68: case 0x6D: case 0x6F: // INTN BITN FLTN DATETIMN (the client sends only nullable types)
             {
                 r.Byte();
                 int len = r.Byte();
@@ -261,9 +232,7 @@ class TdsSession
                     0x26 => len == 1 ? r.Byte() : len == 2 ? (short)r.UShort() : len == 4 ? r.Int() : r.Long(),
                     0x68 => (long)(r.Byte() != 0 ? 1 : 0),
                     0x6D => len == 4 ? BitConverter.Int32BitsToSingle(r.Int()) : BitConverter.Int64BitsToDouble(r.Long()),
-                    0x6E => Number(len == 4 ? r.Int() / 10000m : (((long)r.Int() << 32) | r.UInt()) / 10000m),
-                    0x6F => DateText(ReadDateTime(r, len)),
-                    _ => new Guid(r.Bytes(16)).ToString(),
+                    _ => DateText(ReadDateTime(r, len)),
                 };
             }
             case 0x6A: case 0x6C: // DECIMALN NUMERICN
@@ -278,7 +247,7 @@ class TdsSession
             }
             case 0x28: // DATEN
                 return r.Byte() == 0 ? null : new DateTime(r.UIntN(3) * TimeSpan.TicksPerDay).ToString("yyyy-MM-dd");
-            case 0x29: case 0x2A: case 0x2B: // TIMEN DATETIME2N DATETIMEOFFSETN
+            case 0x29: case 0x2A: // TIMEN DATETIME2N
             {
                 int scale = r.Byte(), len = r.Byte();
                 if (len == 0) return null;
@@ -286,41 +255,30 @@ class TdsSession
                 long ticks = r.UIntN(timeLen);
                 for (int i = scale; i < 7; i++) ticks *= 10;
                 if (t == 0x29) return new TimeSpan(ticks).ToString(@"hh\:mm\:ss");
-                var dt = new DateTime(r.UIntN(3) * TimeSpan.TicksPerDay + ticks);
-                if (t == 0x2B) dt = dt.AddMinutes((short)r.UShort()); // stored as UTC
-                return DateText(dt);
+                return DateText(new DateTime(r.UIntN(3) * TimeSpan.TicksPerDay + ticks));
             }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: // N/VARCHAR, N/CHAR, VARBINARY, BINARY
+            case 0xE7: case 0xEF: case 0xA7: case 0xAF: // NVARCHAR NCHAR VARCHAR CHAR (max length 0xFFFF: PLP)
             {
-                int max = r.UShort();
-                bool chars = t != 0xA5 && t != 0xAD;
-                if (chars) r.Bytes(5);
-                byte[] bytes;
-                if (max == 0xFFFF) bytes = ReadPlp(r);
-                else { int len = r.UShort(); bytes = len == 0xFFFF ? null : r.Bytes(len); }
-                return Decode(bytes, t);
+                int max = r.UShort(), len;
+                r.Bytes(5); // collation
+                byte[] bytes = max == 0xFFFF ? ReadPlp(r) : (len = r.UShort()) == 0xFFFF ? null : r.Bytes(len);
+                return bytes == null ? null : t >= 0xE7 ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
             }
-            case 0x63: case 0x23: case 0x22: // NTEXT TEXT IMAGE
+            case 0x63: // NTEXT: statements over 4000 characters come so
             {
-                r.Int();
-                if (t != 0x22) r.Bytes(5);
+                r.Int(); r.Bytes(5);
                 int len = r.Int();
-                return Decode(len == -1 ? null : r.Bytes(len), t);
+                return len == -1 ? null : Encoding.Unicode.GetString(r.Bytes(len));
             }
             default: throw new NotSupportedException($"parameter type 0x{t:X2}");
         }
     }
 
-    static object Decode(byte[] bytes, byte t) => bytes == null ? null
-        : t is 0xE7 or 0xEF or 0x63 ? Encoding.Unicode.GetString(bytes)
-        : t is 0xA7 or 0xAF or 0x23 ? Encoding.Latin1.GetString(bytes)
-        : bytes;
-
     static byte[] ReadPlp(TdsReader r)
     {
-        if (r.ULong() == ulong.MaxValue) return null;
+        if (r.Long() == -1) return null;
         var ms = new MemoryStream();
-        for (uint n; (n = r.UInt()) != 0;) ms.Write(r.Bytes((int)n));
+        for (int n; (n = r.Int()) != 0;) ms.Write(r.Bytes(n));
         return ms.ToArray();
     }
 
@@ -328,8 +286,7 @@ class TdsSession
     {
         if (len == 4) return Base1900.AddDays(r.UShort()).AddMinutes(r.UShort());
         int days = r.Int();
-        uint ticks300 = r.UInt();
-        return Base1900.AddDays(days).AddMilliseconds(Math.Round(ticks300 * 10 / 3.0));
+        return Base1900.AddDays(days).AddMilliseconds(Math.Round((uint)r.Int() * 10 / 3.0));
     }
 
     // Midnight goes as a bare date so that it also equals DATE columns in comparisons.

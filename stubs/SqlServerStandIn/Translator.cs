@@ -121,7 +121,7 @@ static class Translator
         return null;
     }
 
-    static string DateFunc(string type)
+    public static string DateFunc(string type)
     {
         string t = type.Trim().ToUpperInvariant();
         if (t.StartsWith("DATETIME") || t.StartsWith("SMALLDATETIME")) return "datetime";

@@ -3,6 +3,9 @@ using System.Text.RegularExpressions;
 using AngleSharp.Dom;
 using AngleSharp.Html.Parser;
 
+// Todas las pruebas usan el mismo sitio y la misma base: una a la vez.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TeltaLin.Tests
 {
     // Usa las páginas Web Forms del sitio como un navegador: GET, botones y __doPostBack con los campos
@@ -84,6 +87,9 @@ namespace TeltaLin.Tests
         }
 
         public string Texto(string id) => Control(id).TextContent.Trim();
+
+        // El name del control, el destino de su __doPostBack (una lista con AutoPostBack, un GridView).
+        public string Nombre(string id) => Control(id).GetAttribute("name") ?? Control(id).Id.Replace('_', '$');
 
         public string Valor(string id)
         {
