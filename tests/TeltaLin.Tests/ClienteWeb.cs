@@ -88,8 +88,8 @@ namespace TeltaLin.Tests
 
         public string Texto(string id) => Control(id).TextContent.Trim();
 
-        // El name del control, el destino de su __doPostBack (una lista con AutoPostBack, un GridView).
-        public string Nombre(string id) => Control(id).GetAttribute("name") ?? Control(id).Id.Replace('_', '$');
+        // El name del control: el destino del __doPostBack de una lista con AutoPostBack.
+        public string Nombre(string id) => Control(id).GetAttribute("name");
 
         public string Valor(string id)
         {
