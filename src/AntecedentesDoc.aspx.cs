@@ -46,7 +46,7 @@ namespace TeltaLin
                 int rowIndex = Convert.ToInt32(e.CommandArgument);
                 string idAntecedente = gvAntecedentes.DataKeys[rowIndex].Value.ToString();
 
-                Response.Redirect($"ForAntecedentes.aspx?Id_Antecedente={idAntecedente}");
+                Response.Redirect($"ForAntecedente.aspx?Id_Antecedente={idAntecedente}");
             }
         }
 

@@ -122,6 +122,7 @@ namespace TeltaLin
                     btn.CssClass += " horario-seleccionado";
                 }
 
+                btn.ID = "btnHora" + kvp.Key.Replace(":", "");
                 btn.CommandArgument = kvp.Key;
                 btn.Click += BtnHora_Click;
                 PanelHorarios.Controls.Add(btn);

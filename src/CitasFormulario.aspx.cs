@@ -115,7 +115,7 @@ namespace TeltaLin
 
         protected void btnPago_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Pago.aspx");
+            Response.Redirect("ForPago.aspx");
         }
     }
 }

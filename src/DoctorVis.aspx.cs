@@ -20,7 +20,7 @@ namespace TeltaLin
         private void CargarNombreDoctor()
         {
             // Intentamos obtener el nombre del usuario desde la sesión
-            string nombreDoctor = Session["NombreUsuario"] as string;
+            string nombreDoctor = Session["Correo"] as string;
 
             if (!string.IsNullOrEmpty(nombreDoctor))
             {

@@ -20,7 +20,7 @@ namespace TeltaLin
 
         protected void btnActualizar_Click(object sender, EventArgs e)
         {
-            Response.Redirect("Paciente_exis.aspx");
+            Response.Redirect("Paciente_existente.aspx");
         }
     }
 }

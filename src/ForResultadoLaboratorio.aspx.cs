@@ -172,7 +172,7 @@ namespace TeltaLin
 
         protected void btnRegresar_Click(object sender, EventArgs e)
         {
-            Response.Redirect("ResultadoDoc.aspx");
+            Response.Redirect("ResultadoDoc1.aspx");
         }
     }
 }

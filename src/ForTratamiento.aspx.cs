@@ -178,7 +178,7 @@ namespace TeltaLin
 
         protected void btnRegresar_Click(object sender, EventArgs e)
         {
-            Response.Redirect("TratamientoDoc.aspx");
+            Response.Redirect("TratamientoDoc1.aspx");
         }
     }
 }

@@ -74,6 +74,7 @@ namespace TeltaLin
 
                     if (filas > 0)
                     {
+                        Session["curpPaciente"] = txtCURP.Text.Trim();
                         Response.Redirect("CalendarioCitas.aspx");
                     }
                     else

@@ -40,7 +40,7 @@ namespace TeltaLin
                 if (count > 0)
                 {
                     Session["curpPaciente"] = curp;
-                    Response.Redirect("InicioPaciente.aspx"); // Redirigir a la página del paciente.
+                    Response.Redirect("CalendarioCitas.aspx"); // Redirigir a la página del paciente.
                 }
                 else
                 {

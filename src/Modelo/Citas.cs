@@ -9,7 +9,7 @@ namespace Modelo
 
         public void grid_Cita(GridView grid)
         {
-            grid.DataSource = conexion.Consultar("SELECT IdCita AS Id_Cita, Fecha, Hora, Motivo, IdMedico AS Id_Medico, IdPaciente AS Id_Paciente, IdConsultorio AS id_consultorio FROM Cita");
+            grid.DataSource = conexion.Consultar("SELECT IdCita AS Id_Cita, Fecha, CAST(Hora AS VARCHAR(8)) AS Hora, Motivo, IdMedico AS Id_Medico, IdPaciente AS Id_Paciente, IdConsultorio AS id_consultorio FROM Cita");
             grid.DataBind();
         }
 

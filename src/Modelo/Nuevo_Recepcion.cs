@@ -10,7 +10,7 @@ namespace Modelo
 
         public void grid_Recepcion(GridView grid)
         {
-            grid.DataSource = conexion.Consultar("SELECT Id_Recepcion, Nombre_Usuario, Contrasena_Hash, Fecha_Registro, Ultimo_Acceso, Activo, " +
+            grid.DataSource = conexion.Consultar("SELECT Id_Recepcion, Nombre_Usuario, Contrasena_Hash, Fecha_Registro, CAST(Ultimo_Acceso AS VARCHAR(8)) AS Ultimo_Acceso, Activo, " +
                                                  "Id_Paciente, Id_Cita, Id_Paciente_Existe, Id_Expediente FROM Recepcion");
             grid.DataBind();
         }

@@ -242,9 +242,6 @@ static class Engine
         if (vals.Count == 0) return SqlType.NVarChar;
         if (vals.All(v => v is long)) return vals.All(v => (long)v is >= int.MinValue and <= int.MaxValue) ? SqlType.Int : SqlType.BigInt;
         if (vals.All(v => v is long || v is double)) return SqlType.Float;
-        if (vals.All(v => v is string s && Regex.IsMatch(s, @"^\d{2}:\d{2}:\d{2}$"))) return SqlType.Time;
-        if (vals.All(v => v is string s && Regex.IsMatch(s, @"^\d{4}-\d{2}-\d{2}$"))) return SqlType.Date;
-        if (vals.All(v => v is string s && Regex.IsMatch(s, @"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}(\.\d+)?$"))) return SqlType.DateTime;
         return SqlType.NVarChar;
     }
 

@@ -12,18 +12,11 @@ static class Translator
         (R(@"\bINT\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)\s+PRIMARY\s+KEY"), "INTEGER PRIMARY KEY AUTOINCREMENT"),
         (R(@"\bIDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)"), ""),
         (R(@"\bGETDATE\s*\(\s*\)"), "datetime('now','localtime')"),
-        (R(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b"), "last_insert_rowid()"),
-        (R(@"\bISNULL\s*\("), "IFNULL("),
-        (R(@"\bLEN\s*\("), "LENGTH("),
-        (R(@"(\[dbo\]|\bdbo)\."), ""),
-        (R(@"\(\s*MAX\s*\)"), "(-1)"),
-        // session options such as SET NOCOUNT ON have no SQLite meaning (an UPDATE's SET has '=')
-        (new Regex(@"^\s*SET\s+[A-Z_]+\b[^=;\n]*(;|$)", RegexOptions.IgnoreCase | RegexOptions.Multiline), ""),
     };
 
     static Regex R(string p) => new Regex(p, RegexOptions.IgnoreCase);
 
-    static readonly Regex Calls = new Regex(@"\b(CAST|CONVERT|DATEADD)\s*\(", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
+    static readonly Regex Calls = new Regex(@"\b(CAST|DATEADD)\s*\(", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
 
     public static string Translate(string sql)
     {
@@ -72,7 +65,7 @@ static class Translator
 
     static bool IsIdent(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '@' || c == '#' || c == '$';
 
-    // CAST/CONVERT to date/time types and DATEADD, innermost (rightmost) first so nested calls work.
+    // CAST to date/time types and DATEADD, innermost (rightmost) first so nested calls work.
     static string RewriteCalls(string s)
     {
         int pos = s.Length;
@@ -98,25 +91,16 @@ static class Translator
             string type = parts[^1], expr = string.Join(" AS ", parts[..^1]);
             return DateFunc(type) is string f ? $"{f}({expr})" : null;
         }
-        if (fn == "CONVERT" && args.Count >= 2)
-            return DateFunc(args[0]) is string f ? $"{f}({args[1]})" : $"CAST({args[1]} AS {args[0]})";
         if (fn == "DATEADD" && args.Count == 3)
         {
             string part = args[0].Trim().ToUpperInvariant(), n = args[1], d = args[2];
             (string f, string unit) = part switch
             {
-                "DAY" or "DD" or "D" or "DAYOFYEAR" or "DY" or "Y" => ("date", "days"),
-                "WEEK" or "WK" or "WW" => ("date", "weeks"),
-                "MONTH" or "MM" or "M" => ("date", "months"),
-                "YEAR" or "YY" or "YYYY" => ("date", "years"),
-                "HOUR" or "HH" => ("time", "hours"),
-                "MINUTE" or "MI" or "N" => ("time", "minutes"),
-                "SECOND" or "SS" or "S" => ("time", "seconds"),
+                "DAY" => ("date", "days"),
+                "HOUR" => ("time", "hours"),
                 _ => (null, null)
             };
-            if (f == null) return null;
-            if (unit == "weeks") return $"date({d}, (({n}) * 7) || ' days')";
-            return $"{f}({d}, ({n}) || ' {unit}')";
+            return f == null ? null : $"{f}({d}, ({n}) || ' {unit}')";
         }
         return null;
     }

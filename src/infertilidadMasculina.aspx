@@ -1,0 +1,6 @@
+<%@ Page Title="Infertilidad masculina" Language="C#" MasterPageFile="~/Site.Master" %>
+
+<asp:Content ID="BodyContent" ContentPlaceHolderID="MainContent" runat="server">
+    <h2>Infertilidad masculina</h2>
+    <p><a href="Validar_pacienteNE.aspx">Agendar una cita</a></p>
+</asp:Content>
