@@ -96,10 +96,7 @@ case "${1:-}" in
         rm -f "$RUN/prueba.db"
         trap detener EXIT
         iniciar "$RUN/prueba.db"
-        set +e
         SITIO=$SITIO dotnet test tests/TeltaLin.Tests/TeltaLin.Tests.csproj
-        estado=$?
-        exit $estado
         ;;
     start)
         instalar

@@ -213,7 +213,6 @@ static class Engine
                 case "BIT": c.Type = SqlType.Bit; break;
                 case "DECIMAL": case "NUMERIC":
                     c.Type = SqlType.Decimal; c.Precision = (byte)(a1 > 0 ? Math.Min(a1, 28) : 18); c.Scale = (byte)Math.Min(a2, c.Precision); break;
-                case "MONEY": case "SMALLMONEY": c.Type = SqlType.Decimal; c.Precision = 19; c.Scale = 4; break;
                 case "FLOAT": case "REAL": case "DOUBLE": c.Type = SqlType.Float; break;
                 case "DATE": c.Type = SqlType.Date; break;
                 case "DATETIME": case "DATETIME2": case "SMALLDATETIME": c.Type = SqlType.DateTime; break;
@@ -318,7 +317,6 @@ static class Engine
                 $"column does not allow nulls. {(verb == "UPDATE" ? "UPDATE" : "INSERT")} fails.");
         if ((m = Regex.Match(msg, @"^no such table: (?:\w+\.)?(.*)")).Success) return new SqlError(208, 16, $"Invalid object name '{m.Groups[1].Value}'.");
         if ((m = Regex.Match(msg, @"^no such column: (?:\w+\.)?(.*)")).Success) return new SqlError(207, 16, $"Invalid column name '{m.Groups[1].Value}'.");
-        if ((m = Regex.Match(msg, @"^no such function: (.*)")).Success) return new SqlError(195, 15, $"'{m.Groups[1].Value}' is not a recognized built-in function name.");
         if ((m = Regex.Match(msg, @"near ""(.*)"": syntax error")).Success) return new SqlError(102, 15, $"Incorrect syntax near '{m.Groups[1].Value}'.");
         if (msg.StartsWith("incomplete input")) return new SqlError(102, 15, "Incorrect syntax near the end of the batch.");
         return new SqlError(50000, 16, msg);

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server used only on machines without it: speaks TDS (as Mono's System.Data.SqlClient uses it) and runs the SQL on SQLite.
-// Usage: SqlServerStandIn [--port 1433] --database <sqlite file> [--schema <T-SQL script run when the file does not exist>] [--verbose]
+// Usage: SqlServerStandIn [--port 1433] --database <sqlite file> [--schema <T-SQL script run when the file does not exist>]
 using System.Net;
 using System.Net.Sockets;
 
@@ -7,7 +7,6 @@ int port = 1433;
 string database = null, schema = null;
 for (int i = 0; i < args.Length; i += 2)
 {
-    if (args[i] == "--verbose") { TdsSession.Verbose = true; i--; continue; }
     if (i + 1 >= args.Length) { Console.Error.WriteLine($"missing value for {args[i]}"); return 2; }
     switch (args[i])
     {
@@ -19,7 +18,7 @@ for (int i = 0; i < args.Length; i += 2)
 }
 if (database == null || (!File.Exists(database) && schema == null))
 {
-    Console.Error.WriteLine("usage: SqlServerStandIn [--port 1433] --database <sqlite file> --schema <T-SQL script> [--verbose]");
+    Console.Error.WriteLine("usage: SqlServerStandIn [--port 1433] --database <sqlite file> --schema <T-SQL script>");
     return 2;
 }
 

@@ -46,7 +46,6 @@ class TdsSession
     readonly ushort spid;
     int packetSize = 4096;
     string database = "master";
-    public static bool Verbose;
 
     public TdsSession(TcpClient c, ushort spid) { client = c; net = c.GetStream(); this.spid = spid; }
 
@@ -95,7 +94,6 @@ class TdsSession
     void Handle(byte[] data, int type)
     {
         var w = new TdsWriter();
-        if (Verbose) Console.Error.WriteLine($"[{spid}] message type {type}, {data.Length} bytes");
         try
         {
             switch (type)
@@ -162,7 +160,6 @@ class TdsSession
     {
         int start = SkipAllHeaders(data);
         string sql = Encoding.Unicode.GetString(data, start, data.Length - start);
-        if (Verbose) Console.Error.WriteLine($"[{spid}] batch: {sql.Trim()}");
         var results = Engine.Execute(sql, null, out var err);
         for (int i = 0; i < results.Count; i++)
             WriteResult(w, results[i], 0xFD, i < results.Count - 1 || err != null);
@@ -197,7 +194,6 @@ class TdsSession
                 sql = values[0].Value as string ?? "";
                 var pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 foreach (var (name, value) in values.Skip(2)) pars[name.StartsWith("@") ? name : "@" + name] = value;
-                if (Verbose) Console.Error.WriteLine($"[{spid}] rpc: {sql.Trim()} | " + string.Join(", ", pars.Select(p => $"{p.Key}={p.Value ?? "NULL"}")));
                 results = Engine.Execute(sql, pars, out err);
             }
             foreach (var res in results) WriteResult(w, res, 0xFF, true);
