@@ -245,11 +245,11 @@ CROSS JOIN Horas h;
 GO
 
 -- Datos iniciales
-INSERT INTO Medico (Nombre, ApellidoPaterno, ApellidoMaterno, Especialidad, Telefono, Correo)
-VALUES ('Ana', 'López', 'García', 'Ginecología', '5512345601', 'ana.lopez@teltalin.mx'),
-       ('Carlos', 'Ruiz', 'Méndez', 'Urología', '5512345602', 'carlos.ruiz@teltalin.mx'),
-       ('Laura', 'Torres', 'Vega', 'Biología de la reproducción', '5512345603', 'laura.torres@teltalin.mx'),
-       ('Miguel', 'Hernández', 'Soto', 'Psicología', '5512345604', 'miguel.hernandez@teltalin.mx');
+INSERT INTO Medico (Nombre, ApellidoPaterno, ApellidoMaterno, Especialidad, Telefono, Correo, Id_Resultados)
+VALUES ('Ana', 'López', 'García', 'Ginecología', '5512345601', 'ana.lopez@teltalin.mx', 0),
+       ('Carlos', 'Ruiz', 'Méndez', 'Urología', '5512345602', 'carlos.ruiz@teltalin.mx', 0),
+       ('Laura', 'Torres', 'Vega', 'Biología de la reproducción', '5512345603', 'laura.torres@teltalin.mx', 0),
+       ('Miguel', 'Hernández', 'Soto', 'Psicología', '5512345604', 'miguel.hernandez@teltalin.mx', 0);
 GO
 
 INSERT INTO Consultorio (Nombre, Ubicacion, Descripcion, Activo)

@@ -26,10 +26,16 @@
     </table>
     <asp:Button ID="btnAgregar" runat="server" Text="Agregar" OnClick="agregar" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="actualizar" Visible="false" />
-    <asp:GridView ID="grid_Antecedentes" runat="server" DataKeyNames="Id_Antecedente"
+    <asp:GridView ID="grid_Antecedentes" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Antecedente"
         OnSelectedIndexChanged="grid_Antecedentes_SelectedIndexChanged" OnRowDeleting="grid_Antecedentes_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Antecedente" HeaderText="Id_Antecedente" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
+            <asp:BoundField DataField="Tipo" HeaderText="Tipo" HtmlEncode="false" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Gravedad" HeaderText="Gravedad" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha_Registro" HeaderText="Fecha_Registro" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

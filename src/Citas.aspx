@@ -40,11 +40,18 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Cita" runat="server" DataKeyNames="Id_Cita"
+    <asp:GridView ID="grid_Cita" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Cita"
         OnSelectedIndexChanged="grid_Cita_SelectedIndexChanged" OnRowDeleting="grid_Cita_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Cita" HeaderText="Id_Cita" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" />
+            <asp:BoundField DataField="Hora" HeaderText="Hora" HtmlEncode="false" />
+            <asp:BoundField DataField="Motivo" HeaderText="Motivo" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Medico" HeaderText="Id_Medico" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Paciente" HeaderText="Id_Paciente" HtmlEncode="false" />
+            <asp:BoundField DataField="id_consultorio" HeaderText="id_consultorio" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

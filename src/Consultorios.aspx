@@ -30,11 +30,16 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Consultorios" runat="server" DataKeyNames="id_consultorio"
+    <asp:GridView ID="grid_Consultorios" runat="server" AutoGenerateColumns="false" DataKeyNames="id_consultorio"
         OnSelectedIndexChanged="grid_Consultorios_SelectedIndexChanged" OnRowDeleting="grid_Consultorios_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="id_consultorio" HeaderText="id_consultorio" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
+            <asp:BoundField DataField="Ubicacion" HeaderText="Ubicacion" HtmlEncode="false" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Activo" HeaderText="Activo" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -22,10 +22,15 @@
     </table>
     <asp:Button ID="btnAgregar" runat="server" Text="Agregar" OnClick="btnAgregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Detalles_Tratamiento" runat="server" DataKeyNames="Id_Detalle_Tratamiento"
+    <asp:GridView ID="grid_Detalles_Tratamiento" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Detalle_Tratamiento"
         OnSelectedIndexChanged="grid_Detalles_Tratamiento_SelectedIndexChanged" OnRowDeleting="grid_Detalles_Tratamiento_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Detalle_Tratamiento" HeaderText="Id_Detalle_Tratamiento" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Tratamiento" HeaderText="Id_Tratamiento" HtmlEncode="false" />
+            <asp:BoundField DataField="Frecuencia" HeaderText="Frecuencia" HtmlEncode="false" />
+            <asp:BoundField DataField="Duracion_Dias" HeaderText="Duracion_Dias" HtmlEncode="false" />
+            <asp:BoundField DataField="Instrucciones_Especificas" HeaderText="Instrucciones_Especificas" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -23,11 +23,15 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Diagnostico" runat="server" DataKeyNames="Id_Diagnostico"
+    <asp:GridView ID="grid_Diagnostico" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Diagnostico"
         OnSelectedIndexChanged="grid_Diagnostico_SelectedIndexChanged" OnRowDeleting="grid_Diagnostico_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Diagnostico" HeaderText="Id_Diagnostico" HtmlEncode="false" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

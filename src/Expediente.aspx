@@ -24,11 +24,15 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Expediente" runat="server" DataKeyNames="Id_Expediente"
+    <asp:GridView ID="grid_Expediente" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Expediente"
         OnSelectedIndexChanged="grid_Expediente_SelectedIndexChanged" OnRowDeleting="grid_Expediente_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
+            <asp:BoundField DataField="Historial_Clinico" HeaderText="Historial_Clinico" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Paciente" HeaderText="Id_Paciente" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Medico" HeaderText="Id_Medico" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -48,11 +48,19 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Medico" runat="server" DataKeyNames="Id_Medico"
+    <asp:GridView ID="grid_Medico" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Medico"
         OnSelectedIndexChanged="grid_Medico_SelectedIndexChanged" OnRowDeleting="grid_Medico_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Medico" HeaderText="Id_Medico" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
+            <asp:BoundField DataField="ApellidoPaterno" HeaderText="ApellidoPaterno" HtmlEncode="false" />
+            <asp:BoundField DataField="ApellidoMaterno" HeaderText="ApellidoMaterno" HtmlEncode="false" />
+            <asp:BoundField DataField="Especialidad" HeaderText="Especialidad" HtmlEncode="false" />
+            <asp:BoundField DataField="Telefono" HeaderText="Telefono" HtmlEncode="false" />
+            <asp:BoundField DataField="Correo" HeaderText="Correo" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Resultados" HeaderText="Id_Resultados" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -13,11 +13,19 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Paciente_Nuevo" runat="server" DataKeyNames="Id_Paciente"
+    <asp:GridView ID="grid_Paciente_Nuevo" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Paciente"
         OnSelectedIndexChanged="grid_Paciente_Nuevo_SelectedIndexChanged" OnRowDeleting="grid_Paciente_Nuevo_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Paciente" HeaderText="Id_Paciente" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
+            <asp:BoundField DataField="ApellidoPaterno" HeaderText="ApellidoPaterno" HtmlEncode="false" />
+            <asp:BoundField DataField="ApellidoMaterno" HeaderText="ApellidoMaterno" HtmlEncode="false" />
+            <asp:BoundField DataField="FechaNacimiento" HeaderText="FechaNacimiento" HtmlEncode="false" />
+            <asp:BoundField DataField="Sexo" HeaderText="Sexo" HtmlEncode="false" />
+            <asp:BoundField DataField="Telefono" HeaderText="Telefono" HtmlEncode="false" />
+            <asp:BoundField DataField="Correo" HeaderText="Correo" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -18,11 +18,15 @@
     </table>
     <asp:Button ID="btnAgregar" runat="server" Text="Agregar" OnClick="agregar" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="actualizar" Visible="false" />
-    <asp:GridView ID="grid_Permisos" runat="server" DataKeyNames="Id_Permiso"
+    <asp:GridView ID="grid_Permisos" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Permiso"
         OnSelectedIndexChanged="grid_Permisos_SelectedIndexChanged" OnRowDeleting="grid_Permisos_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Permiso" HeaderText="Id_Permiso" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Codigo" HeaderText="Codigo" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

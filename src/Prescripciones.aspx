@@ -38,10 +38,19 @@
     </table>
     <asp:Button ID="btnAgregar" runat="server" Text="Agregar" OnClick="agregar" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="actualizar" Visible="false" />
-    <asp:GridView ID="grid_Prescripciones" runat="server" DataKeyNames="Id_Prescripcion"
+    <asp:GridView ID="grid_Prescripciones" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Prescripcion"
         OnSelectedIndexChanged="grid_Prescripciones_SelectedIndexChanged" OnRowDeleting="grid_Prescripciones_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Prescripcion" HeaderText="Id_Prescripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Medico" HeaderText="Id_Medico" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Tratamiento" HeaderText="Id_Tratamiento" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha_Prescripcion" HeaderText="Fecha_Prescripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha_Inicio" HeaderText="Fecha_Inicio" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha_Fin" HeaderText="Fecha_Fin" HtmlEncode="false" />
+            <asp:BoundField DataField="Observaciones" HeaderText="Observaciones" HtmlEncode="false" />
+            <asp:BoundField DataField="Estado" HeaderText="Estado" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -42,11 +42,21 @@
     </table>
     <asp:Button ID="btnAgregar" runat="server" Text="Agregar" OnClick="agregar" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="actualizar" Visible="false" />
-    <asp:GridView ID="grid_Recepcion" runat="server" DataKeyNames="Id_Recepcion"
+    <asp:GridView ID="grid_Recepcion" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Recepcion"
         OnSelectedIndexChanged="grid_Recepcion_SelectedIndexChanged" OnRowDeleting="grid_Recepcion_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Recepcion" HeaderText="Id_Recepcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre_Usuario" HeaderText="Nombre_Usuario" HtmlEncode="false" />
+            <asp:BoundField DataField="Contrasena_Hash" HeaderText="Contrasena_Hash" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha_Registro" HeaderText="Fecha_Registro" HtmlEncode="false" />
+            <asp:BoundField DataField="Ultimo_Acceso" HeaderText="Ultimo_Acceso" HtmlEncode="false" />
+            <asp:BoundField DataField="Activo" HeaderText="Activo" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Paciente" HeaderText="Id_Paciente" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Cita" HeaderText="Id_Cita" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Paciente_Existe" HeaderText="Id_Paciente_Existe" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -36,11 +36,17 @@
     </table>
     <asp:Button ID="btn_Agregar" runat="server" Text="Agregar" OnClick="btn_Agregar_Click" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="btnActualizar_Click" Visible="false" />
-    <asp:GridView ID="grid_Resultados_Laboratorio" runat="server" DataKeyNames="Id_Resultados"
+    <asp:GridView ID="grid_Resultados_Laboratorio" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Resultados"
         OnSelectedIndexChanged="grid_Resultados_Laboratorio_SelectedIndexChanged" OnRowDeleting="grid_Resultados_Laboratorio_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Resultados" HeaderText="Id_Resultados" HtmlEncode="false" />
+            <asp:BoundField DataField="Tipo_Estudio" HeaderText="Tipo_Estudio" HtmlEncode="false" />
+            <asp:BoundField DataField="Id_Paciente" HeaderText="Id_Paciente" HtmlEncode="false" />
+            <asp:BoundField DataField="ID_Laboratorista" HeaderText="ID_Laboratorista" HtmlEncode="false" />
+            <asp:BoundField DataField="Resultados" HeaderText="Resultados" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -14,11 +14,14 @@
     </table>
     <asp:Button ID="btnAgregar" runat="server" Text="Agregar" OnClick="agregar" />
     <asp:Button ID="btnActualizar" runat="server" Text="Actualizar" OnClick="actualizar" Visible="false" />
-    <asp:GridView ID="grid_Roles" runat="server" DataKeyNames="Id_Rol"
+    <asp:GridView ID="grid_Roles" runat="server" AutoGenerateColumns="false" DataKeyNames="Id_Rol"
         OnSelectedIndexChanged="grid_Roles_SelectedIndexChanged" OnRowDeleting="grid_Roles_RowDeleting">
         <Columns>
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
+            <asp:BoundField DataField="Id_Rol" HeaderText="Id_Rol" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -193,6 +193,46 @@ namespace TeltaLin.Tests
                 "Asignación agregada correctamente", "Asignación actualizada correctamente", "Asignación eliminada correctamente");
         }
 
+        // Agrega un registro con acentos y ñ, lo selecciona y lo actualiza sin cambios: la lista y el formulario
+        // muestran cada texto tal como se escribió, antes y después de actualizar.
+        private static async Task ActualizarSinCambios(string url, string grid, string boton, (string id, string valor)[] campos, string actualizado)
+        {
+            var cliente = new ClienteWeb();
+            var pagina = await cliente.Abrir(url);
+            foreach (var (id, valor) in campos)
+                pagina.Con(id, valor);
+            var agregado = await cliente.Clic(pagina, boton);
+            Assert.Contains(agregado.Filas(grid), f => campos.All(c => f.Contains(c.valor)));
+
+            var seleccionado = await EnLaFila(cliente, agregado, grid, campos[0].valor, "Seleccionar");
+            Assert.All(campos, c => Assert.Equal(c.valor, seleccionado.Valor(c.id)));
+            var guardado = await cliente.Clic(seleccionado, "btnActualizar");
+            Assert.Equal(actualizado, Alerta(guardado));
+            Assert.Contains(guardado.Filas(grid), f => campos.All(c => f.Contains(c.valor)));
+        }
+
+        [Fact]
+        public Task MedicoConAcentosSeActualizaSinCambios() =>
+            ActualizarSinCambios("/Medico.aspx", "grid_Medico", "btn_Agregar", new[] { ("txtNombre", "Íñigo " + Letras()), ("txtApellido_P", "Muñoz"),
+                ("txtApellido_M", "Méndez"), ("txtEspecialidad", "Biología de la reproducción"), ("txtTelefono", "5512345678"),
+                ("txtCorreo", "inigo@teltalin.mx"), ("txtId_Resultados", "1") }, "Actualizacion de los datos del medico exitosa");
+
+        [Fact]
+        public Task RolConAcentosSeActualizaSinCambios() =>
+            ActualizarSinCambios("/Roles.aspx", "grid_Roles", "btnAgregar", new[] { ("txtNombre", "Recepción de Méndez " + Unico()),
+                ("txtDescripcion", "Señalización & cobros") }, "Rol actualizado correctamente");
+
+        [Fact]
+        public async Task UnMedicoDeLosDatosInicialesSeActualizaSinCambios()
+        {
+            var cliente = new ClienteWeb();
+            var seleccionado = await EnLaFila(cliente, await cliente.Abrir("/Medico.aspx"), "grid_Medico", "ana.lopez@teltalin.mx", "Seleccionar");
+            Assert.Equal("López", seleccionado.Valor("txtApellido_P"));
+            var guardado = await cliente.Clic(seleccionado, "btnActualizar");
+            Assert.Equal("Actualizacion de los datos del medico exitosa", Alerta(guardado));
+            Assert.Contains(guardado.Filas("grid_Medico"), f => f.Contains("ana.lopez@teltalin.mx") && f.Contains("López"));
+        }
+
         // Crea un rol o un permiso con ese nombre por su página.
         private static async Task Crear(ClienteWeb cliente, string url, string nombre)
         {
