@@ -11,7 +11,11 @@ namespace TeltaLin
         private Modelo.Expedientes expedientes;
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (!IsPostBack)
+            {
+                expedientes = new Modelo.Expedientes();
+                expedientes.grid_Expediente(grid_Expediente);
+            }
         }
         protected void btn_Agregar_Click(object sender, EventArgs e)
         {

@@ -8,4 +8,5 @@
         </Columns>
     </asp:GridView>
     <asp:Button ID="btnRegresar" runat="server" Text="Regresar" OnClick="btnRegresar_Click" />
+    <a href="ForResultadoLaboratorio.aspx">Agregar</a>
 </asp:Content>

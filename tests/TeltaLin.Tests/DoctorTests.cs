@@ -89,6 +89,7 @@ namespace TeltaLin.Tests
             Assert.Contains("ForCitas.aspx?IdCita=", ficha.Url.PathAndQuery);
             Assert.Equal(motivo + " - Servicio: Fertilización in vitro", ficha.Valor("txtMotivo"));
             Assert.Equal("2026-03-04", ficha.Valor("txtFecha"));
+            Assert.Contains((await cliente.Abrir("/CitasDoc.aspx")).Filas("gvCitas"), f => f.Any(c => c.StartsWith(motivo)) && f.Contains("10:00:00"));
             await Borrar(cliente, ficha, "Cita eliminada con éxito", "txtMotivo");
         }
 

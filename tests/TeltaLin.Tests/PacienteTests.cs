@@ -168,6 +168,16 @@ namespace TeltaLin.Tests
         }
 
         [Fact]
+        public async Task ExpedienteUsuariosMuestraLosExpedientes()
+        {
+            var cliente = new ClienteWeb();
+            var historial = "Historial " + Guid.NewGuid().ToString("N").Substring(0, 10);
+            await cliente.Clic((await cliente.Abrir("/Expediente.aspx")).Con("txtHistorial_Clinico", historial)
+                .Con("txtId_Paciente", "1").Con("txtId_Medico", "1"), "btn_Agregar");
+            Assert.Contains((await cliente.Abrir("/Expediente_usuarios.aspx")).Filas("grid_Expediente"), f => f.Contains(historial));
+        }
+
+        [Fact]
         public async Task CitaUsuarioSinDatos()
         {
             var cliente = new ClienteWeb();
