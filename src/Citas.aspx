@@ -46,7 +46,7 @@
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Cita" HeaderText="Id_Cita" HtmlEncode="false" />
-            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" DataFormatString="{0:yyyy-MM-dd}" />
             <asp:BoundField DataField="Hora" HeaderText="Hora" HtmlEncode="false" />
             <asp:BoundField DataField="Motivo" HeaderText="Motivo" HtmlEncode="false" />
             <asp:BoundField DataField="Id_Medico" HeaderText="Id_Medico" HtmlEncode="false" />

@@ -30,7 +30,7 @@
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Diagnostico" HeaderText="Id_Diagnostico" HtmlEncode="false" />
             <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
-            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" />
+            <asp:BoundField DataField="Fecha" HeaderText="Fecha" HtmlEncode="false" DataFormatString="{0:yyyy-MM-dd}" />
             <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
         </Columns>
     </asp:GridView>

@@ -33,7 +33,7 @@ namespace TeltaLin
                     {
                         txtIdPago.Text = dr["IdPago"].ToString();
                         txtMonto.Text = dr["Monto"].ToString();
-                        txtFecha.Text = dr["Fecha"].ToString();
+                        txtFecha.Text = Convert.ToDateTime(dr["Fecha"]).ToString("yyyy-MM-dd");
                         txtMetodoPago.Text = dr["MetodoPago"].ToString();
                         txtIdTratamiento.Text = dr["IdTratamiento"].ToString();
                     }

@@ -75,22 +75,29 @@ namespace TeltaLin.Tests
         }
 
         [Fact]
-        public async Task PagoSeAgregaSeVeEnLaListaYSeActualiza()
+        public async Task PagoSeAgregaDesdeLaListaSeVeYSeActualizaConservandoSuFecha()
         {
             var cliente = new ClienteWeb();
             var metodo = "Tarjeta " + Marca();
-            var agregado = await cliente.Clic((await cliente.Abrir("/ForPago.aspx")).Con("txtMonto", "1500.50")
-                .Con("txtFecha", "2026-02-14").Con("txtMetodoPago", metodo).Con("txtIdTratamiento", "1"), "btnAgregar");
+            var lista = await cliente.Abrir("/PagoAdmin.aspx");
+            var formulario = await cliente.Abrir(new Uri(lista.Url, lista.Documento.QuerySelectorAll("a").Single(a => a.TextContent == "Agregar").GetAttribute("href")).ToString());
+            Assert.EndsWith("/ForPago.aspx", formulario.Url.AbsolutePath);
+            Assert.Equal("", formulario.Valor("txtIdPago"));
+            var agregado = await cliente.Clic(formulario.Con("txtMonto", "1500.50")
+                .Con("txtFecha", "2026-10-05").Con("txtMetodoPago", metodo).Con("txtIdTratamiento", "1"), "btnAgregar");
             Assert.Contains("agregado con éxito", agregado.Texto("lblMensaje"));
 
             var ficha = await VerDesdeLaLista(cliente, "/PagoAdmin.aspx", "gvPago", metodo);
             Assert.Contains("ForPago.aspx?IdPago=", ficha.Url.PathAndQuery);
             Assert.Equal(metodo, ficha.Valor("txtMetodoPago"));
+            Assert.Equal("2026-10-05", ficha.Valor("txtFecha"));
             Assert.Equal(1500.50m, decimal.Parse(ficha.Valor("txtMonto"), System.Globalization.CultureInfo.InvariantCulture));
 
             var actualizado = await cliente.Clic(ficha.Con("txtMetodoPago", metodo + " efectivo"), "btnActualizar");
             Assert.Contains("actualizado", actualizado.Texto("lblMensaje"));
-            Assert.Equal(metodo + " efectivo", (await cliente.Abrir(ficha.Url.PathAndQuery)).Valor("txtMetodoPago"));
+            var otraVez = await cliente.Abrir(ficha.Url.PathAndQuery);
+            Assert.Equal(metodo + " efectivo", otraVez.Valor("txtMetodoPago"));
+            Assert.Equal("2026-10-05", otraVez.Valor("txtFecha"));
             await RegresarHastaElMenu(cliente, actualizado, "PagoAdmin.aspx");
         }
 

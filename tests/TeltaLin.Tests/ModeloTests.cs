@@ -189,7 +189,7 @@ namespace TeltaLin.Tests
         {
             var recepcion = Numero();
             return Recorrer("/Usuario_Roles.aspx", "grid_UsuarioRoles", "btnAgregar", new[] { ("txtId_Recepcion", recepcion), ("txtId_Rol", "1"),
-                ("txtFecha_Asignacion", "2024-05-01") }, recepcion, ("txtFecha_Asignacion", "2024-06-15", "06/15/2024 00:00:00"),
+                ("txtFecha_Asignacion", "2024-05-01") }, recepcion, ("txtFecha_Asignacion", "2024-06-15", "15/06/2024 12:00:00 a. m."),
                 "Asignación agregada correctamente", "Asignación actualizada correctamente", "Asignación eliminada correctamente");
         }
 

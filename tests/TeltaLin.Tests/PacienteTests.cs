@@ -5,10 +5,10 @@ namespace TeltaLin.Tests
         private static string CurpNueva() => ("PAC" + Guid.NewGuid().ToString("N")).Substring(0, 18).ToUpperInvariant();
 
         // Crea la cuenta en Paciente_Nuevo_Usuario; la página lleva al calendario.
-        private static async Task<Pagina> CrearCuenta(ClienteWeb cliente, string curp, string nombre)
+        private static async Task<Pagina> CrearCuenta(ClienteWeb cliente, string curp, string nombre, string nacimiento = "1990-05-17")
         {
             var alta = (await cliente.Abrir("/Paciente_Nuevo_Usuario.aspx")).Con("txtNombre", nombre).Con("txtApellidoP", "Ramos")
-                .Con("txtFechaNacimiento", "1990-05-17").Con("ddlSexo", "Femenino").Con("txtCURP", curp);
+                .Con("txtFechaNacimiento", nacimiento).Con("ddlSexo", "Femenino").Con("txtCURP", curp);
             return await cliente.Clic(alta, "btn_Agregar");
         }
 
@@ -108,6 +108,17 @@ namespace TeltaLin.Tests
             var repetida = await CrearCuenta(cliente, curp, "Rosa");
             Assert.EndsWith("/Paciente_Nuevo_Usuario.aspx", repetida.Url.AbsolutePath);
             Assert.Contains("alert('El CURP ya existe en la base de datos.')", repetida.Html);
+        }
+
+        [Fact]
+        public async Task LaFechaDeNacimientoDiaPrimeroSeGuardaComoSeEscribio()
+        {
+            var cliente = new ClienteWeb();
+            var curp = CurpNueva();
+            await CrearCuenta(cliente, curp, "Marta", "05/03/1991");
+            var lista = await cliente.Abrir("/PacienteDoc.aspx");
+            var ficha = await cliente.Enlace(lista, "Ver", lista.Filas("gvPaciente").FindIndex(f => f.Contains(curp)));
+            Assert.Equal("1991-03-05", ficha.Valor("txtFechaNacimiento"));
         }
 
         [Fact]
