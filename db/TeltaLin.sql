@@ -214,7 +214,8 @@ CREATE TABLE Usuario_Rol (
     Id_Usuario_Rol INT IDENTITY(1,1) PRIMARY KEY,
     Id_Recepcion INT NOT NULL,
     Id_Rol INT NOT NULL,
-    Fecha_Asignacion DATE NOT NULL
+    Fecha_Asignacion DATE NOT NULL,
+    CONSTRAINT UQ_Usuario_Rol UNIQUE (Id_Recepcion, Id_Rol)
 );
 GO
 

@@ -24,18 +24,23 @@ static class Engine
     {
         conn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file, Pooling = false }.ToString());
         conn.Open();
-        // Registered before anything runs: the date/time triggers in the file call it.
+        // Registered before anything runs: the conversion triggers in the file call them.
         conn.CreateFunction("tsql_fecha", (object v, string kind) => ToIsoText(v, kind));
+        conn.CreateFunction("tsql_numero", (object v, string kind) => ToNumber(v, kind));
+        conn.CreateCollation("TSQL_CI", (x, y) => string.Compare(x, y, StringComparison.OrdinalIgnoreCase));
         if (schemaScript == null) return;
         try
         {
             Run("BEGIN");
             foreach (var batch in Regex.Split(File.ReadAllText(schemaScript), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
             {
-                Execute(batch, null, out var err);
+                // Text columns compare ignoring case, accented letters included, as SQL Server's default collation does.
+                string sql = Regex.IsMatch(batch, @"\bCREATE\s+TABLE\b", RegexOptions.IgnoreCase)
+                    ? Regex.Replace(batch, @"\bN?(VAR)?CHAR\s*\([^)]*\)", "$0 COLLATE TSQL_CI", RegexOptions.IgnoreCase) : batch;
+                Execute(sql, null, out var err);
                 if (err != null) throw new Exception($"schema batch failed: {err.Message}\n{batch.Trim()}");
             }
-            CreateDateTriggers();
+            CreateConversionTriggers();
             Run("COMMIT");
         }
         catch
@@ -52,18 +57,34 @@ static class Engine
         if (err != null) throw err;
     }
 
-    // SQL Server converts strings into date/time columns; these triggers do the same through tsql_fecha.
-    static void CreateDateTriggers()
+    // SQL Server converts strings into date/time and number columns, or refuses them; these triggers do the same
+    // through tsql_fecha and tsql_numero.
+    static void CreateConversionTriggers()
     {
-        var cols = new List<(string Table, string Col, string Kind)>();
+        var cols = new List<(string Table, string Col, string Func, string Kind)>();
         foreach (var t in Execute("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'", null, out _, false)[0].Rows)
             foreach (var c in Execute($"PRAGMA table_info(\"{t[0]}\")", null, out _, false)[0].Rows)
-                if (Translator.DateFunc((string)c[2] ?? "")?.ToUpperInvariant() is string kind) cols.Add(((string)t[0], (string)c[1], kind));
-        foreach (var (t, c, kind) in cols)
+                if (Translator.DateFunc((string)c[2] ?? "")?.ToUpperInvariant() is string kind) cols.Add(((string)t[0], (string)c[1], "tsql_fecha", kind));
+                else if (Regex.Match((string)c[2] ?? "", @"^\s*(INT|DECIMAL|NUMERIC|BIT)\b", RegexOptions.IgnoreCase) is { Success: true } m)
+                    cols.Add(((string)t[0], (string)c[1], "tsql_numero", m.Groups[1].Value.ToUpperInvariant()));
+        foreach (var (t, c, f, kind) in cols)
             foreach (var ev in new[] { "INSERT", "UPDATE" })
                 Run($"CREATE TRIGGER \"tsql_{t}_{c}_{ev}\" AFTER {ev}{(ev == "UPDATE" ? $" OF \"{c}\"" : "")} ON \"{t}\" " +
-                    $"WHEN NEW.\"{c}\" IS NOT tsql_fecha(NEW.\"{c}\", '{kind}') " +
-                    $"BEGIN UPDATE \"{t}\" SET \"{c}\" = tsql_fecha(NEW.\"{c}\", '{kind}') WHERE rowid = NEW.rowid; END");
+                    $"WHEN NEW.\"{c}\" IS NOT {f}(NEW.\"{c}\", '{kind}') " +
+                    $"BEGIN UPDATE \"{t}\" SET \"{c}\" = {f}(NEW.\"{c}\", '{kind}') WHERE rowid = NEW.rowid; END");
+    }
+
+    // A text that SQLite left as text in a number column: converted as SQL Server does, or refused with its error.
+    static object ToNumber(object v, string kind)
+    {
+        if (v is not string s) return v;
+        string t = s.Trim();
+        if (kind == "DECIMAL" || kind == "NUMERIC")
+            return decimal.TryParse(t, NumberStyles.Float, Inv, out var d) ? (double)d : throw new FormatException("Error converting data type nvarchar to numeric.");
+        if (t.Length == 0) return 0L;
+        if (long.TryParse(t, NumberStyles.AllowLeadingSign, Inv, out var l)) return kind == "BIT" ? (l != 0 ? 1L : 0L) : l;
+        if (kind == "BIT" && bool.TryParse(t, out var b)) return b ? 1L : 0L;
+        throw new FormatException($"Conversion failed when converting the nvarchar value '{s}' to data type {kind.ToLowerInvariant()}.");
     }
 
     const string ConversionFailed = "Conversion failed when converting date and/or time from character string.";
@@ -304,6 +325,8 @@ static class Engine
         int ext = raw.sqlite3_extended_errcode(db);
         Match m;
         if (msg.Contains(ConversionFailed)) return new SqlError(241, 16, ConversionFailed);
+        if (msg.StartsWith("Conversion failed when converting the nvarchar value")) return new SqlError(245, 16, msg);
+        if (msg.StartsWith("Error converting data type nvarchar to numeric.")) return new SqlError(8114, 16, msg);
         if ((ext == 2067 || ext == 1555) && (m = Regex.Match(msg, @"failed: (\w+)\.(\w+)")).Success)
         {
             bool pk = ext == 1555;

@@ -67,6 +67,26 @@ namespace TeltaLin.Tests
         }
 
         [Fact]
+        public async Task ElCorreoSeReconoceEnOtrasMayusculas()
+        {
+            var cliente = new ClienteWeb();
+            var menu = await cliente.Clic((await cliente.Abrir("/ValidarDoctor.aspx")).Con("txtCurp", "Ana.Lopez@TeltaLin.MX"), "btnEntrar");
+            Assert.EndsWith("/DoctorVis.aspx", menu.Url.AbsolutePath);
+        }
+
+        [Fact]
+        public async Task LetrasEnUnCampoNumericoMuestranElErrorYNoSeGuardan()
+        {
+            var cliente = new ClienteWeb();
+            var observaciones = Unico("Insomnio");
+            var rechazada = await cliente.Clic((await cliente.Abrir("/ForSesion.aspx")).Con("txtIdPaciente", "1").Con("txtIdPsicologo", "cuatro")
+                .Con("txtFecha", "2026-05-12").Con("txtObservaciones", observaciones), "btnAgregar");
+            Assert.StartsWith("❌ Error: Conversion failed when converting the nvarchar value 'cuatro' to data type int.", rechazada.Texto("lblMensaje"));
+            var lista = await cliente.Abrir("/SesionDoc.aspx");
+            Assert.DoesNotContain(observaciones, lista.Html);
+        }
+
+        [Fact]
         public async Task CorreoVacioYDoctorDesconocidoMuestranSuAlerta()
         {
             var cliente = new ClienteWeb();

@@ -233,6 +233,18 @@ namespace TeltaLin.Tests
             Assert.Contains(guardado.Filas("grid_Medico"), f => f.Contains("ana.lopez@teltalin.mx") && f.Contains("López"));
         }
 
+        [Fact]
+        public async Task LaMismaAsignacionDeRolNoSeAgregaDosVeces()
+        {
+            var cliente = new ClienteWeb();
+            var recepcion = Numero();
+            var pagina = (await cliente.Abrir("/Usuario_Roles.aspx")).Con("txtId_Recepcion", recepcion).Con("txtId_Rol", "2").Con("txtFecha_Asignacion", "2024-05-01");
+            var agregada = await cliente.Clic(pagina, "btnAgregar");
+            Assert.Equal("Asignación agregada correctamente", Alerta(agregada));
+            Assert.Equal("No se pudo agregar la asignación", Alerta(await cliente.Clic(agregada, "btnAgregar")));
+            Assert.Single((await cliente.Abrir("/Usuario_Roles.aspx")).Filas("grid_UsuarioRoles"), f => f.Contains(recepcion));
+        }
+
         // Crea un rol o un permiso con ese nombre por su página.
         private static async Task Crear(ClienteWeb cliente, string url, string nombre)
         {

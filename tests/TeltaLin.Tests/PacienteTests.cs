@@ -105,7 +105,7 @@ namespace TeltaLin.Tests
 
             var curp = CurpNueva();
             await CrearCuenta(new ClienteWeb(), curp, "Rosa");
-            var repetida = await CrearCuenta(cliente, curp, "Rosa");
+            var repetida = await CrearCuenta(cliente, curp.ToLowerInvariant(), "Rosa");
             Assert.EndsWith("/Paciente_Nuevo_Usuario.aspx", repetida.Url.AbsolutePath);
             Assert.Contains("alert('El CURP ya existe en la base de datos.')", repetida.Html);
         }
