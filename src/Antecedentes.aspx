@@ -32,9 +32,9 @@
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Antecedente" HeaderText="Id_Antecedente" HtmlEncode="false" />
             <asp:BoundField DataField="Id_Expediente" HeaderText="Id_Expediente" HtmlEncode="false" />
-            <asp:BoundField DataField="Tipo" HeaderText="Tipo" HtmlEncode="false" />
-            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
-            <asp:BoundField DataField="Gravedad" HeaderText="Gravedad" HtmlEncode="false" />
+            <asp:BoundField DataField="Tipo" HeaderText="Tipo" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
+            <asp:BoundField DataField="Gravedad" HeaderText="Gravedad" />
             <asp:BoundField DataField="Fecha_Registro" HeaderText="Fecha_Registro" HtmlEncode="false" />
         </Columns>
     </asp:GridView>

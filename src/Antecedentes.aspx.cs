@@ -22,13 +22,12 @@ namespace TeltaLin
         protected void agregar(object sender, EventArgs e)
         {
             nuevoAntecedente = new Nuevo_Antecedente();
-            int id_expediente = int.Parse(txtId_Expediente.Text);
-            DateTime fecha = DateTime.Parse(txtFecha_Registro.Text);
-            string tipo = Server.HtmlEncode(txtTipo.Text.Trim());
-            string desc = Server.HtmlEncode(txtDescripcion.Text.Trim());
-            string gravedad = Server.HtmlEncode(txtGravedad.Text.Trim());
+            string tipo = txtTipo.Text.Trim();
+            string desc = txtDescripcion.Text.Trim();
+            string gravedad = txtGravedad.Text.Trim();
 
-            if (nuevoAntecedente.crear(id_expediente, tipo,  desc, gravedad, fecha) > 0)
+            if (int.TryParse(txtId_Expediente.Text, out int id_expediente) && DateTime.TryParse(txtFecha_Registro.Text, out DateTime fecha)
+                && nuevoAntecedente.crear(id_expediente, tipo,  desc, gravedad, fecha) > 0)
             {
                 nuevoAntecedente.grid_Antecedentes(grid_Antecedentes);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Antecedente ingresado correctamente' });";
@@ -70,12 +69,11 @@ namespace TeltaLin
         {
             nuevoAntecedente = new Nuevo_Antecedente();
             int id_antecedente = Convert.ToInt32(grid_Antecedentes.SelectedValue);
-            int id_expediente = int.Parse(txtId_Expediente.Text);
-            DateTime fecha = DateTime.Parse(txtFecha_Registro.Text);
-            string tipo = Server.HtmlEncode(txtTipo.Text.Trim());
-            string desc = Server.HtmlEncode(txtDescripcion.Text.Trim());
-            string gravedad = Server.HtmlEncode(txtGravedad.Text.Trim());
-            if (nuevoAntecedente.actualizar(id_antecedente, id_expediente, tipo, desc, gravedad, fecha) > 0)
+            string tipo = txtTipo.Text.Trim();
+            string desc = txtDescripcion.Text.Trim();
+            string gravedad = txtGravedad.Text.Trim();
+            if (int.TryParse(txtId_Expediente.Text, out int id_expediente) && DateTime.TryParse(txtFecha_Registro.Text, out DateTime fecha)
+                && nuevoAntecedente.actualizar(id_antecedente, id_expediente, tipo, desc, gravedad, fecha) > 0)
             {
                 nuevoAntecedente.grid_Antecedentes(grid_Antecedentes);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Antecedente actualizado correctamente' });";

@@ -46,7 +46,8 @@ namespace TeltaLin
             citas = new Citas();
 
             // Intentar agregar la cita y generar un contador
-            if (citas.crear(txtFecha.Text, txtHora.Text, txtMotivo.Text, Convert.ToInt32(txtId_Medico.Text), Convert.ToInt32(txtId_Paciente.Text), Convert.ToInt32(txtid_consultorio.Text)) > 0)
+            if (int.TryParse(txtId_Medico.Text, out int idMedico) && int.TryParse(txtId_Paciente.Text, out int idPaciente) && int.TryParse(txtid_consultorio.Text, out int idConsultorio)
+                && citas.crear(txtFecha.Text, txtHora.Text, txtMotivo.Text, idMedico, idPaciente, idConsultorio) > 0)
             {
                 // Mensaje de éxito
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Ingreso exitoso de la cita' });";

@@ -43,12 +43,10 @@ namespace TeltaLin
             string fecha = txtFecha.Text;
             string hora = txtHora.Text;
             string motivo = txtMotivo.Text;
-            int id_medico = Convert.ToInt32(txtId_Medico.Text);
-            int id_paciente = Convert.ToInt32(txtId_Paciente.Text);
-            int id_consultorio = Convert.ToInt32(txtid_consultorio.Text);
 
 
-            if (citas.crear(fecha, hora, motivo, id_medico, id_paciente, id_consultorio) > 0)
+            if (int.TryParse(txtId_Medico.Text, out int id_medico) && int.TryParse(txtId_Paciente.Text, out int id_paciente)
+                && int.TryParse(txtid_consultorio.Text, out int id_consultorio) && citas.crear(fecha, hora, motivo, id_medico, id_paciente, id_consultorio) > 0)
             {
                 citas.grid_Cita(grid_Cita);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Ingreso exitoso del paciente' });";
@@ -65,10 +63,10 @@ namespace TeltaLin
         {
             txtFecha.Text = grid_Cita.SelectedRow.Cells[3].Text;
             txtHora.Text = grid_Cita.SelectedRow.Cells[4].Text;
-            txtMotivo.Text = grid_Cita.SelectedRow.Cells[5].Text;
+            txtMotivo.Text = grid_Cita.SelectedRow.Cells[5].Text.Replace("&nbsp;", "");
             txtId_Medico.Text = grid_Cita.SelectedRow.Cells[6].Text;
             txtId_Paciente.Text = grid_Cita.SelectedRow.Cells[7].Text;
-            txtid_consultorio.Text = grid_Cita.SelectedRow.Cells[8].Text;
+            txtid_consultorio.Text = grid_Cita.SelectedRow.Cells[8].Text.Replace("&nbsp;", "");
 
             btnActualizar.Visible = true;
         }
@@ -91,7 +89,8 @@ namespace TeltaLin
         protected void btnActualizar_Click(object sender, EventArgs e)
         {
             citas = new Modelo.Citas();
-            if (citas.actualizar(Convert.ToInt32(grid_Cita.SelectedValue),txtFecha.Text, txtHora.Text, txtMotivo.Text, Convert.ToInt32(txtId_Medico.Text), Convert.ToInt32(txtId_Paciente.Text), Convert.ToInt32(txtid_consultorio.Text)) > 0)
+            if (int.TryParse(txtId_Medico.Text, out int id_medico) && int.TryParse(txtId_Paciente.Text, out int id_paciente) && int.TryParse(txtid_consultorio.Text, out int id_consultorio)
+                && citas.actualizar(Convert.ToInt32(grid_Cita.SelectedValue),txtFecha.Text, txtHora.Text, txtMotivo.Text, id_medico, id_paciente, id_consultorio) > 0)
             {
                 citas.grid_Cita(grid_Cita);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Actualizacion del consultorio exitosa' });";

@@ -85,24 +85,35 @@ namespace TeltaLin
 
             string fecha = Session["fechaSeleccionada"]?.ToString();
             string hora = Session["horaSeleccionada"]?.ToString();
-            int idMedico = int.Parse(Session["idMedicoSeleccionado"]?.ToString());
-            int idPaciente = int.Parse(Session["IdPaciente"]?.ToString());
+            if (!int.TryParse(Session["idMedicoSeleccionado"]?.ToString(), out int idMedico) ||
+                !int.TryParse(Session["IdPaciente"]?.ToString(), out int idPaciente))
+            {
+                lblMensaje.Text = "Ingrese con su CURP y elija médico, fecha y hora antes de crear la cita.";
+                lblMensaje.ForeColor = Color.Red;
+                return;
+            }
             int idConsultorio = int.Parse(ddlConsultorio.SelectedValue);
             string motivo = txtMotivo.Text;
 
-            conexion.AbrirConexion();
-            SqlCommand cmd = new SqlCommand(
-                "INSERT INTO Cita (Fecha, Hora, Motivo, IdPaciente, IdMedico, IdConsultorio)" +
-                "VALUES (@Fecha, @Hora, @Motivo, @IdPaciente, @IdMedico, @IdConsultorio)",
-                conexion.conectar);
-            cmd.Parameters.AddWithValue("@Fecha", fecha);
-            cmd.Parameters.AddWithValue("@Hora", hora);
-            cmd.Parameters.AddWithValue("@Motivo", motivo);
-            cmd.Parameters.AddWithValue("@IdPaciente", idPaciente);
-            cmd.Parameters.AddWithValue("@IdMedico", idMedico);
-            cmd.Parameters.AddWithValue("@IdConsultorio", idConsultorio);
-            cmd.ExecuteNonQuery();
-            conexion.CerrarConexion();
+            try
+            {
+                conexion.AbrirConexion();
+                SqlCommand cmd = new SqlCommand(
+                    "INSERT INTO Cita (Fecha, Hora, Motivo, IdPaciente, IdMedico, IdConsultorio)" +
+                    "VALUES (@Fecha, @Hora, @Motivo, @IdPaciente, @IdMedico, @IdConsultorio)",
+                    conexion.conectar);
+                cmd.Parameters.AddWithValue("@Fecha", fecha);
+                cmd.Parameters.AddWithValue("@Hora", hora);
+                cmd.Parameters.AddWithValue("@Motivo", motivo);
+                cmd.Parameters.AddWithValue("@IdPaciente", idPaciente);
+                cmd.Parameters.AddWithValue("@IdMedico", idMedico);
+                cmd.Parameters.AddWithValue("@IdConsultorio", idConsultorio);
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conexion.CerrarConexion();
+            }
 
             lblMensaje.ForeColor = Color.Green;
             lblMensaje.Text = "¡Cita creada exitosamente!";

@@ -45,7 +45,7 @@ namespace TeltaLin
             consultorio = new Consultorio();
 
             // Llamamos a la función crear y manejamos la respuesta
-            if (consultorio.crear(txtNombre.Text, txtUbicacion.Text, txtDescripcion.Text, Convert.ToInt32(txtActivo.Text)) > 0)
+            if (int.TryParse(txtActivo.Text, out int activo) && consultorio.crear(txtNombre.Text, txtUbicacion.Text, txtDescripcion.Text, activo) > 0)
             {
                 consultorio.grid_Consultorios(grid_Consultorios);
 
@@ -64,8 +64,8 @@ namespace TeltaLin
         protected void grid_Consultorios_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtNombre.Text = grid_Consultorios.SelectedRow.Cells[3].Text;
-            txtUbicacion.Text = grid_Consultorios.SelectedRow.Cells[4].Text;
-            txtDescripcion.Text = grid_Consultorios.SelectedRow.Cells[5].Text;
+            txtUbicacion.Text = grid_Consultorios.SelectedRow.Cells[4].Text.Replace("&nbsp;", "");
+            txtDescripcion.Text = grid_Consultorios.SelectedRow.Cells[5].Text.Replace("&nbsp;", "");
             txtActivo.Text = grid_Consultorios.SelectedRow.Cells[6].Text;
             btnActualizar.Visible = true;
         }
@@ -95,7 +95,7 @@ namespace TeltaLin
             consultorio = new Consultorio();
 
             {
-                if (consultorio.actualizar(Convert.ToInt32(grid_Consultorios.SelectedValue), txtNombre.Text, txtUbicacion.Text, txtDescripcion.Text, Convert.ToInt32(txtActivo.Text)) > 0)
+                if (int.TryParse(txtActivo.Text, out int activo) && consultorio.actualizar(Convert.ToInt32(grid_Consultorios.SelectedValue), txtNombre.Text, txtUbicacion.Text, txtDescripcion.Text, activo) > 0)
                 {
                     consultorio.grid_Consultorios(grid_Consultorios);
 

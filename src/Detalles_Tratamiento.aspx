@@ -28,9 +28,9 @@
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Detalle_Tratamiento" HeaderText="Id_Detalle_Tratamiento" HtmlEncode="false" />
             <asp:BoundField DataField="Id_Tratamiento" HeaderText="Id_Tratamiento" HtmlEncode="false" />
-            <asp:BoundField DataField="Frecuencia" HeaderText="Frecuencia" HtmlEncode="false" />
+            <asp:BoundField DataField="Frecuencia" HeaderText="Frecuencia" />
             <asp:BoundField DataField="Duracion_Dias" HeaderText="Duracion_Dias" HtmlEncode="false" />
-            <asp:BoundField DataField="Instrucciones_Especificas" HeaderText="Instrucciones_Especificas" HtmlEncode="false" />
+            <asp:BoundField DataField="Instrucciones_Especificas" HeaderText="Instrucciones_Especificas" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -23,8 +23,7 @@ namespace TeltaLin
             nuevodetalleTratamiento = new Nuevo_Detalle_Tratamiento();
 
             // Llamamos a la función crear con los parámetros del formulario
-            int id_tratamiento = int.Parse(txtId_Tratamiento.Text); 
-            if (nuevodetalleTratamiento.crear(
+            if (int.TryParse(txtId_Tratamiento.Text, out int id_tratamiento) && nuevodetalleTratamiento.crear(
                 id_tratamiento,
                 LimpiarTexto(txtFrecuencia.Text),
                 LimpiarTexto(txtDuracion_Dias.Text),
@@ -74,8 +73,7 @@ namespace TeltaLin
             int idDetalle = Convert.ToInt32(grid_Detalles_Tratamiento.SelectedValue);
 
             // Actualiza con los datos del formulario
-            int id_tratamiento = int.Parse(txtId_Tratamiento.Text);
-            if (nuevodetalleTratamiento.actualizar(
+            if (int.TryParse(txtId_Tratamiento.Text, out int id_tratamiento) && nuevodetalleTratamiento.actualizar(
                 idDetalle,
                 id_tratamiento,
                 LimpiarTexto(txtFrecuencia.Text),
@@ -95,7 +93,7 @@ namespace TeltaLin
 
         private string LimpiarTexto(string input)
         {
-            return Server.HtmlEncode(input.Trim());
+            return input.Trim();
         }
     }
 }

@@ -59,7 +59,7 @@ namespace TeltaLin
             diagnosticos = new Diagnosticos();
 
             // Llamamos a la función crear y manejamos la respuesta
-            if (diagnosticos.crear(txtDescripcion.Text, txtFecha.Text, Convert.ToInt32(txtId_Expediente.Text)) > 0)
+            if (int.TryParse(txtId_Expediente.Text, out int idExpediente) && diagnosticos.crear(txtDescripcion.Text, txtFecha.Text, idExpediente) > 0)
             {
                 diagnosticos.grid_Diagnostico(grid_Diagnostico);
 
@@ -77,7 +77,7 @@ namespace TeltaLin
 
         protected void grid_Diagnostico_SelectedIndexChanged(object sender, EventArgs e)
         {
-            txtDescripcion.Text = grid_Diagnostico.SelectedRow.Cells[3].Text;
+            txtDescripcion.Text = grid_Diagnostico.SelectedRow.Cells[3].Text.Replace("&nbsp;", "");
             txtFecha.Text = grid_Diagnostico.SelectedRow.Cells[4].Text;
             txtId_Expediente.Text = grid_Diagnostico.SelectedRow.Cells[5].Text;
             btnActualizar.Visible = true;
@@ -108,7 +108,10 @@ namespace TeltaLin
             diagnosticos = new Diagnosticos();
 
             {
-                if (diagnosticos.actualizar(Convert.ToInt32(grid_Diagnostico.SelectedValue), txtDescripcion.Text, txtFecha.Text, Convert.ToInt32(txtId_Expediente.Text)) > 0)
+                // Las mismas validaciones que al agregar: descripción, fecha válida y no futura, id numérico
+                if (!string.IsNullOrWhiteSpace(txtDescripcion.Text) && DateTime.TryParse(txtFecha.Text, out DateTime fecha) && fecha <= DateTime.Today
+                    && int.TryParse(txtId_Expediente.Text, out int idExpediente)
+                    && diagnosticos.actualizar(Convert.ToInt32(grid_Diagnostico.SelectedValue), txtDescripcion.Text, txtFecha.Text, idExpediente) > 0)
                 {
                     diagnosticos.grid_Diagnostico(grid_Diagnostico);
 

@@ -52,11 +52,11 @@ namespace TeltaLin
 
             // Si todos los campos están completos, insertar en la BD
             expedientes = new Modelo.Expedientes();
-            int resultado = expedientes.crear(
+            int resultado = int.TryParse(txtId_Paciente.Text, out int idPaciente) && int.TryParse(txtId_Medico.Text, out int idMedico) ? expedientes.crear(
                 txtHistorial_Clinico.Text,
-                Convert.ToInt32(txtId_Paciente.Text),
-                Convert.ToInt32(txtId_Medico.Text)
-            );
+                idPaciente,
+                idMedico
+            ) : 0;
 
             if (resultado > 0)
             {
@@ -74,7 +74,7 @@ namespace TeltaLin
         protected void grid_Expediente_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Mostrar los datos de la fila seleccionada
-            txtHistorial_Clinico.Text = grid_Expediente.SelectedRow.Cells[3].Text;
+            txtHistorial_Clinico.Text = grid_Expediente.SelectedRow.Cells[3].Text.Replace("&nbsp;", "");
             // Historial_Clinico
             txtId_Paciente.Text = grid_Expediente.SelectedRow.Cells[4].Text;
             // Id_Paciente
@@ -103,10 +103,11 @@ namespace TeltaLin
         protected void btnActualizar_Click(object sender, EventArgs e)
         {
             expedientes = new Modelo.Expedientes();
-            int resultado = expedientes.actualizar(Convert.ToInt32(grid_Expediente.SelectedValue),
+            int resultado = int.TryParse(txtId_Paciente.Text, out int idPaciente) && int.TryParse(txtId_Medico.Text, out int idMedico)
+                                                  ? expedientes.actualizar(Convert.ToInt32(grid_Expediente.SelectedValue),
                                                     txtHistorial_Clinico.Text,
-                                                    Convert.ToInt32(txtId_Paciente.Text),
-                                                    Convert.ToInt32(txtId_Medico.Text));
+                                                    idPaciente,
+                                                    idMedico) : 0;
             if (resultado > 0)
             {
                 expedientes.grid_Expediente(grid_Expediente);

@@ -124,11 +124,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Gravedad", txtGravedad.Text);
                     cmd.Parameters.AddWithValue("@Fecha", txtFechaRegistro.Text);
 
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Antecedente actualizado." : "⚠️ No se encontró ningún antecedente con ese ID.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Antecedente actualizado.";
-                lblMensaje.ForeColor = System.Drawing.Color.Green;
             }
             catch (Exception ex)
             {

@@ -116,9 +116,10 @@ namespace TeltaLin
                                "WHERE IdCita=@IdCita";
                 using (SqlCommand cmd = new SqlCommand(query, conexion.conectar))
                 {
-                    // 🔹 Se concatena el motivo con el servicio seleccionado
+                    // 🔹 Se concatena el motivo, sin el servicio que ya traiga, con el servicio seleccionado
                     string servicioSeleccionado = ddlServicios.SelectedItem.Text;
-                    string motivoFinal = txtMotivo.Text + " - Servicio: " + servicioSeleccionado;
+                    int corte = txtMotivo.Text.IndexOf(" - Servicio: ");
+                    string motivoFinal = (corte >= 0 ? txtMotivo.Text.Substring(0, corte) : txtMotivo.Text) + " - Servicio: " + servicioSeleccionado;
 
                     cmd.Parameters.AddWithValue("@IdCita", txtIdCita.Text);
                     cmd.Parameters.AddWithValue("@Fecha", txtFecha.Text);
@@ -128,11 +129,19 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@IdPaciente", txtIdPaciente.Text);
                     cmd.Parameters.AddWithValue("@IdConsultorio", txtIdConsultorio.Text);
 
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
 
-                    lblMensaje.Text = "✅ Cita actualizada correctamente.";
-                    lblMensaje.ForeColor = System.Drawing.Color.Green;
-                    LimpiarCampos();
+                    if (filasAfectadas > 0)
+                    {
+                        lblMensaje.Text = "✅ Cita actualizada correctamente.";
+                        lblMensaje.ForeColor = System.Drawing.Color.Green;
+                        LimpiarCampos();
+                    }
+                    else
+                    {
+                        lblMensaje.Text = "⚠️ No se encontró una cita con ese ID.";
+                        lblMensaje.ForeColor = System.Drawing.Color.OrangeRed;
+                    }
                 }
             }
             catch (Exception ex)

@@ -97,9 +97,9 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Nombre", txtNombre.Text);
                     cmd.Parameters.AddWithValue("@Ubicacion", txtUbicacion.Text);
                     cmd.Parameters.AddWithValue("@Activo", txtActivo.Text);
-                    cmd.ExecuteNonQuery();
-                    lblMensaje.Text = "✅ Resultado actualizado.";
-                    lblMensaje.ForeColor = System.Drawing.Color.Green;
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Resultado actualizado." : "⚠️ No se encontró ningún resultado con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
             }
             catch (Exception ex)

@@ -102,9 +102,9 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Frecuencia", txtFrecuencia.Text);
                     cmd.Parameters.AddWithValue("@Duracion", Convert.ToInt32(txtDuracionDias.Text));
                     cmd.Parameters.AddWithValue("@Instrucciones", txtInstrucciones.Text);
-                    cmd.ExecuteNonQuery();
-                    lblMensaje.Text = "✅ Detalle de tratamiento actualizado.";
-                    lblMensaje.ForeColor = System.Drawing.Color.Green;
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Detalle de tratamiento actualizado." : "⚠️ No se encontró ningún detalle con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
             }
             catch (Exception ex)

@@ -97,9 +97,9 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Descripcion", txtDescripcion.Text);
                     cmd.Parameters.AddWithValue("@Fecha", txtFecha.Text);
                     cmd.Parameters.AddWithValue("@IdExpediente", txtIdExpediente.Text);
-                    cmd.ExecuteNonQuery();
-                    lblMensaje.Text = "✅ Diagnóstico actualizado correctamente.";
-                    lblMensaje.ForeColor = System.Drawing.Color.Green;
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Diagnóstico actualizado correctamente." : "⚠️ No se encontró ese diagnóstico.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
             }
             catch (Exception ex)

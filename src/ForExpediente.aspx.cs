@@ -98,9 +98,9 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@HistorialClinico", txtHistorialClinico.Text);
                     cmd.Parameters.AddWithValue("@IdPaciente", txtIdPaciente.Text);
                     cmd.Parameters.AddWithValue("@IdMedico", txtIdMedico.Text);
-                    cmd.ExecuteNonQuery();
-                    lblMensaje.Text = "✅ Expediente actualizado.";
-                    lblMensaje.ForeColor = System.Drawing.Color.Green;
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Expediente actualizado." : "⚠️ No se encontró ningún expediente con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
             }
             catch (Exception ex)

@@ -125,10 +125,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Observaciones", txtObservaciones.Text);
                     cmd.Parameters.AddWithValue("@IdMedico", txtIdMedico.Text);
                     cmd.Parameters.AddWithValue("@Psicologo", txtPsicologo.Text);
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Historial actualizado." : "⚠️ No se encontró ningún historial con ese ID.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? Color.Green : Color.OrangeRed;
                 }
-                lblMensaje.Text = "✅ Historial actualizado.";
-                lblMensaje.ForeColor = Color.Green;
             }
             catch (Exception ex)
             {

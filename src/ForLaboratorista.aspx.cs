@@ -100,10 +100,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Nombre", txtNombre.Text);
                     cmd.Parameters.AddWithValue("@Correo", txtCorreo.Text);
                     cmd.Parameters.AddWithValue("@Telefono", txtTelefono.Text);
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Resultado actualizado." : "⚠️ No se encontró ningún resultado con ese ID.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? Color.Green : Color.OrangeRed;
                 }
-                lblMensaje.Text = "✅ Resultado actualizado.";
-                lblMensaje.ForeColor = Color.Green;
             }
             catch (Exception ex)
             {

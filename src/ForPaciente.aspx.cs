@@ -147,11 +147,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@FechaRegistro", txtFechaRegistro.Text);
                     cmd.Parameters.AddWithValue("@EspecialidadDeseada", txtEspecialidadDeseada.Text);
 
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Historial actualizado." : "⚠\uFE0F No se encontró ningún historial con ese ID.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? Color.Green : Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Historial actualizado.";
-                lblMensaje.ForeColor = Color.Green;
             }
             catch (Exception ex)
             {

@@ -112,11 +112,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@MetodoPago", txtMetodoPago.Text);
                     cmd.Parameters.AddWithValue("@IdTratamiento", txtIdTratamiento.Text);
 
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Resultado actualizado." : "⚠\uFE0F No se encontró ningún resultado con ese ID.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? Color.Green : Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Resultado actualizado.";
-                lblMensaje.ForeColor = Color.Green;
             }
             catch (Exception ex)
             {

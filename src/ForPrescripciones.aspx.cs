@@ -130,11 +130,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Observaciones", txtObservaciones.Text);
                     cmd.Parameters.AddWithValue("@Estado", txtEstado.Text);
 
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Prescripción actualizada." : "⚠\uFE0F No se encontró esa prescripción.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? Color.Green : Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Prescripción actualizada.";
-                lblMensaje.ForeColor = Color.Green;
             }
             catch (Exception ex)
             {

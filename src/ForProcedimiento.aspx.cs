@@ -113,11 +113,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Nombre", txtNombre.Text);
                     cmd.Parameters.AddWithValue("@Descripcion", txtDescripcion.Text);
                     cmd.Parameters.AddWithValue("@Fecha", txtFecha.Text);
-                    cmd.ExecuteNonQuery();
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Procedimiento actualizado." : "⚠️ No se encontró ningún procedimiento con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Procedimiento actualizado.";
-                lblMensaje.ForeColor = System.Drawing.Color.Green;
             }
             catch (Exception ex)
             {

@@ -113,11 +113,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@Fecha", txtFecha.Text);
                     cmd.Parameters.AddWithValue("@IdPaciente", txtIdPaciente.Text);
                     cmd.Parameters.AddWithValue("@IdLaboratorista", txtIdLaboratorista.Text);
-                    cmd.ExecuteNonQuery();
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Resultado actualizado." : "⚠️ No se encontró ningún resultado con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Resultado actualizado.";
-                lblMensaje.ForeColor = System.Drawing.Color.Green;
             }
             catch (Exception ex)
             {

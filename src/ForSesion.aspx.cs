@@ -109,11 +109,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@IdPsicologo", txtIdPsicologo.Text);
                     cmd.Parameters.AddWithValue("@Fecha", txtFecha.Text);
                     cmd.Parameters.AddWithValue("@Observaciones", txtObservaciones.Text);
-                    cmd.ExecuteNonQuery();
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Sesión actualizada." : "⚠️ No se encontró ninguna sesión con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Sesión actualizada.";
-                lblMensaje.ForeColor = System.Drawing.Color.Green;
             }
             catch (Exception ex)
             {

@@ -50,7 +50,7 @@ namespace TeltaLin
 
         protected void btnAgregar_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrWhiteSpace(txtIdTratamiento.Text) || string.IsNullOrWhiteSpace(txtNombre.Text) ||
+            if (string.IsNullOrWhiteSpace(txtNombre.Text) ||
                 string.IsNullOrWhiteSpace(txtDescripcion.Text) || string.IsNullOrWhiteSpace(txtFechaInicio.Text) ||
                 string.IsNullOrWhiteSpace(txtFechaFin.Text) || string.IsNullOrWhiteSpace(txtIdPaciente.Text) ||
                 string.IsNullOrWhiteSpace(txtIdMedico.Text))
@@ -119,11 +119,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@FechaFin", txtFechaFin.Text);
                     cmd.Parameters.AddWithValue("@IdPaciente", txtIdPaciente.Text);
                     cmd.Parameters.AddWithValue("@IdMedico", txtIdMedico.Text);
-                    cmd.ExecuteNonQuery();
+                    int filas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filas > 0 ? "✅ Tratamiento actualizado." : "⚠️ No se encontró ningún tratamiento con ese ID.";
+                    lblMensaje.ForeColor = filas > 0 ? System.Drawing.Color.Green : System.Drawing.Color.OrangeRed;
                 }
-
-                lblMensaje.Text = "✅ Tratamiento actualizado.";
-                lblMensaje.ForeColor = System.Drawing.Color.Green;
             }
             catch (Exception ex)
             {

@@ -100,10 +100,10 @@ namespace TeltaLin
                     cmd.Parameters.AddWithValue("@NombreUsuario", txtNombreUsuario.Text);
                     cmd.Parameters.AddWithValue("@Correo", txtCorreo.Text);
                     cmd.Parameters.AddWithValue("@ContrasenaHash", txtContrasenaHash.Text);
-                    cmd.ExecuteNonQuery();
+                    int filasAfectadas = cmd.ExecuteNonQuery();
+                    lblMensaje.Text = filasAfectadas > 0 ? "✅ Usuario actualizado." : "⚠️ No se encontró ningún usuario con ese ID.";
+                    lblMensaje.ForeColor = filasAfectadas > 0 ? Color.Green : Color.OrangeRed;
                 }
-                lblMensaje.Text = "✅ Usuario actualizado.";
-                lblMensaje.ForeColor = Color.Green;
             }
             catch (Exception ex)
             {

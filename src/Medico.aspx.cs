@@ -47,15 +47,15 @@ namespace TeltaLin
             }
 
             medicos = new Modelo.Medicos();
-            var res = medicos.crear(
+            var res = int.TryParse(txtId_Resultados.Text, out int idResultados) ? medicos.crear(
                 txtNombre.Text,
                 txtApellido_P.Text,
                 txtApellido_M.Text,
                 txtEspecialidad.Text,
                 txtTelefono.Text,
                 txtCorreo.Text,
-                Convert.ToInt32(txtId_Resultados.Text)
-            );
+                idResultados
+            ) : 0;
 
             if (res > 0)
             {
@@ -73,12 +73,12 @@ namespace TeltaLin
         protected void grid_Medico_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtNombre.Text = grid_Medico.SelectedRow.Cells[3].Text;
-            txtApellido_P.Text = grid_Medico.SelectedRow.Cells[4].Text;
-            txtApellido_M.Text = grid_Medico.SelectedRow.Cells[5].Text;
-            txtEspecialidad.Text = grid_Medico.SelectedRow.Cells[6].Text;
-            txtTelefono.Text = grid_Medico.SelectedRow.Cells[7].Text;
-            txtCorreo.Text = grid_Medico.SelectedRow.Cells[8].Text;
-            txtId_Resultados.Text = grid_Medico.SelectedRow.Cells[9].Text;
+            txtApellido_P.Text = grid_Medico.SelectedRow.Cells[4].Text.Replace("&nbsp;", "");
+            txtApellido_M.Text = grid_Medico.SelectedRow.Cells[5].Text.Replace("&nbsp;", "");
+            txtEspecialidad.Text = grid_Medico.SelectedRow.Cells[6].Text.Replace("&nbsp;", "");
+            txtTelefono.Text = grid_Medico.SelectedRow.Cells[7].Text.Replace("&nbsp;", "");
+            txtCorreo.Text = grid_Medico.SelectedRow.Cells[8].Text.Replace("&nbsp;", "");
+            txtId_Resultados.Text = grid_Medico.SelectedRow.Cells[9].Text.Replace("&nbsp;", "");
             btnActualizar.Visible = true;
         }
 
@@ -103,7 +103,7 @@ namespace TeltaLin
         {
             medicos = new Modelo.Medicos();
 
-            var res = medicos.actualizar(
+            var res = int.TryParse(txtId_Resultados.Text, out int idResultados) ? medicos.actualizar(
                 Convert.ToInt32(grid_Medico.SelectedValue),
                 txtNombre.Text,
                 txtApellido_P.Text,
@@ -111,9 +111,9 @@ namespace TeltaLin
                 txtEspecialidad.Text,
                 txtTelefono.Text,
                 txtCorreo.Text,
-                Convert.ToInt32(txtId_Resultados.Text)
+                idResultados
 
-            );
+            ) : 0;
 
             if (res > 0)
             {

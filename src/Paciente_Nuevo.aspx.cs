@@ -94,15 +94,15 @@ namespace TeltaLin
         {
             txtNombre.Text = grid_Paciente_Nuevo.SelectedRow.Cells[3].Text;
             txtApellido_P.Text = grid_Paciente_Nuevo.SelectedRow.Cells[4].Text;
-            txtApellido_M.Text = grid_Paciente_Nuevo.SelectedRow.Cells[5].Text;
+            txtApellido_M.Text = grid_Paciente_Nuevo.SelectedRow.Cells[5].Text.Replace("&nbsp;", "");
 
             // Convertir a formato valido para el input date
             DateTime fecha = Convert.ToDateTime(grid_Paciente_Nuevo.SelectedRow.Cells[6].Text);
             txtFecha_Nacimiento.Text = fecha.ToString("yyyy-MM-dd");
 
-            txtSexo.Text = grid_Paciente_Nuevo.SelectedRow.Cells[7].Text;
-            txtTelefono.Text = grid_Paciente_Nuevo.SelectedRow.Cells[8].Text;
-            txtCorreo.Text = grid_Paciente_Nuevo.SelectedRow.Cells[9].Text;
+            txtSexo.Text = grid_Paciente_Nuevo.SelectedRow.Cells[7].Text.Replace("&nbsp;", "");
+            txtTelefono.Text = grid_Paciente_Nuevo.SelectedRow.Cells[8].Text.Replace("&nbsp;", "");
+            txtCorreo.Text = grid_Paciente_Nuevo.SelectedRow.Cells[9].Text.Replace("&nbsp;", "");
             btnActualizar.Visible = true;
         }
 

@@ -24,8 +24,8 @@
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Permiso" HeaderText="Id_Permiso" HtmlEncode="false" />
-            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
-            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
             <asp:BoundField DataField="Codigo" HeaderText="Codigo" HtmlEncode="false" />
         </Columns>
     </asp:GridView>

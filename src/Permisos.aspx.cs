@@ -21,11 +21,10 @@ namespace TeltaLin
         protected void agregar(object sender, EventArgs e)
         {
             nuevoPermiso = new Modelo.Nuevo_Permiso();
-            string nombreSanitized = Server.HtmlEncode(txtNombre.Text.Trim());
-            string descripcionSanitized = Server.HtmlEncode(txtDescripcion.Text.Trim());
-            int codigoSanitized = int.Parse(txtCodigo.Text); // ya es numérico
+            string nombreSanitized = txtNombre.Text.Trim();
+            string descripcionSanitized = txtDescripcion.Text.Trim();
 
-            var res = nuevoPermiso.crear(nombreSanitized, descripcionSanitized, codigoSanitized);
+            var res = int.TryParse(txtCodigo.Text, out int codigoSanitized) ? nuevoPermiso.crear(nombreSanitized, descripcionSanitized, codigoSanitized) : 0;
 
             if (res > 0)
             {
@@ -70,11 +69,10 @@ namespace TeltaLin
         {
             nuevoPermiso = new Modelo.Nuevo_Permiso();
             int idPermiso = Convert.ToInt32(grid_Permisos.SelectedValue);
-            string nombreSanitized = Server.HtmlEncode(txtNombre.Text.Trim());
-            string descripcionSanitized = Server.HtmlEncode(txtDescripcion.Text.Trim());
-            int codigoSanitized = int.Parse(txtCodigo.Text); // ya es numérico
+            string nombreSanitized = txtNombre.Text.Trim();
+            string descripcionSanitized = txtDescripcion.Text.Trim();
 
-            var res = nuevoPermiso.actualizar(idPermiso, nombreSanitized, descripcionSanitized, codigoSanitized);
+            var res = int.TryParse(txtCodigo.Text, out int codigoSanitized) ? nuevoPermiso.actualizar(idPermiso, nombreSanitized, descripcionSanitized, codigoSanitized) : 0;
 
             if (res > 0)
             {

@@ -49,8 +49,8 @@
             <asp:BoundField DataField="Fecha_Prescripcion" HeaderText="Fecha_Prescripcion" HtmlEncode="false" />
             <asp:BoundField DataField="Fecha_Inicio" HeaderText="Fecha_Inicio" HtmlEncode="false" />
             <asp:BoundField DataField="Fecha_Fin" HeaderText="Fecha_Fin" HtmlEncode="false" />
-            <asp:BoundField DataField="Observaciones" HeaderText="Observaciones" HtmlEncode="false" />
-            <asp:BoundField DataField="Estado" HeaderText="Estado" HtmlEncode="false" />
+            <asp:BoundField DataField="Observaciones" HeaderText="Observaciones" />
+            <asp:BoundField DataField="Estado" HeaderText="Estado" />
         </Columns>
     </asp:GridView>
 </asp:Content>

@@ -21,16 +21,16 @@ namespace TeltaLin
         {
             nuevaPrescripcion = new Nuevo_Prescripcion();
 
-            int id_Expediente = int.Parse(txtId_Expediente.Text);
-            int id_Medico = int.Parse(txtId_Medico.Text);
-            int id_Tratamiento = int.Parse(txtId_Tratamiento.Text);
-            DateTime fecha_Prescripcion = DateTime.Parse(txtFecha_Prescripcion.Text);
-            DateTime fecha_Inicio = DateTime.Parse(txtFecha_Inicio.Text);
-            DateTime fecha_Fin = DateTime.Parse(txtFecha_Fin.Text);
-            string observaciones = Server.HtmlEncode(txtObservaciones.Text.Trim());
-            string estado = Server.HtmlEncode(txtEstado.Text.Trim());
+            bool datosValidos = int.TryParse(txtId_Expediente.Text, out int id_Expediente)
+                & int.TryParse(txtId_Medico.Text, out int id_Medico)
+                & int.TryParse(txtId_Tratamiento.Text, out int id_Tratamiento)
+                & DateTime.TryParse(txtFecha_Prescripcion.Text, out DateTime fecha_Prescripcion)
+                & DateTime.TryParse(txtFecha_Inicio.Text, out DateTime fecha_Inicio)
+                & DateTime.TryParse(txtFecha_Fin.Text, out DateTime fecha_Fin);
+            string observaciones = txtObservaciones.Text.Trim();
+            string estado = txtEstado.Text.Trim();
 
-            if (nuevaPrescripcion.crear(id_Expediente, id_Medico, id_Tratamiento, fecha_Prescripcion, fecha_Inicio, fecha_Fin, observaciones, estado) > 0)
+            if (datosValidos && nuevaPrescripcion.crear(id_Expediente, id_Medico, id_Tratamiento, fecha_Prescripcion, fecha_Inicio, fecha_Fin, observaciones, estado) > 0)
             {
                 nuevaPrescripcion.grid_Prescripciones(grid_Prescripciones);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Prescripción ingresada correctamente' });";
@@ -78,16 +78,16 @@ namespace TeltaLin
             nuevaPrescripcion = new Nuevo_Prescripcion();
 
             int id_Prescripcion = Convert.ToInt32(grid_Prescripciones.SelectedValue);
-            int id_Expediente = int.Parse(txtId_Expediente.Text);
-            int id_Medico = int.Parse(txtId_Medico.Text);
-            int id_Tratamiento = int.Parse(txtId_Tratamiento.Text);
-            DateTime fecha_Prescripcion = DateTime.Parse(txtFecha_Prescripcion.Text);
-            DateTime fecha_Inicio = DateTime.Parse(txtFecha_Inicio.Text);
-            DateTime fecha_Fin = DateTime.Parse(txtFecha_Fin.Text);
-            string observaciones = Server.HtmlEncode(txtObservaciones.Text.Trim());
-            string estado = Server.HtmlEncode(txtEstado.Text.Trim());
+            bool datosValidos = int.TryParse(txtId_Expediente.Text, out int id_Expediente)
+                & int.TryParse(txtId_Medico.Text, out int id_Medico)
+                & int.TryParse(txtId_Tratamiento.Text, out int id_Tratamiento)
+                & DateTime.TryParse(txtFecha_Prescripcion.Text, out DateTime fecha_Prescripcion)
+                & DateTime.TryParse(txtFecha_Inicio.Text, out DateTime fecha_Inicio)
+                & DateTime.TryParse(txtFecha_Fin.Text, out DateTime fecha_Fin);
+            string observaciones = txtObservaciones.Text.Trim();
+            string estado = txtEstado.Text.Trim();
 
-            if (nuevaPrescripcion.actualizar(id_Prescripcion, id_Expediente, id_Medico, id_Tratamiento, fecha_Prescripcion, fecha_Inicio, fecha_Fin, observaciones, estado) > 0)
+            if (datosValidos && nuevaPrescripcion.actualizar(id_Prescripcion, id_Expediente, id_Medico, id_Tratamiento, fecha_Prescripcion, fecha_Inicio, fecha_Fin, observaciones, estado) > 0)
             {
                 nuevaPrescripcion.grid_Prescripciones(grid_Prescripciones);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Prescripción actualizada correctamente' });";

@@ -48,8 +48,8 @@
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Recepcion" HeaderText="Id_Recepcion" HtmlEncode="false" />
-            <asp:BoundField DataField="Nombre_Usuario" HeaderText="Nombre_Usuario" HtmlEncode="false" />
-            <asp:BoundField DataField="Contrasena_Hash" HeaderText="Contrasena_Hash" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre_Usuario" HeaderText="Nombre_Usuario" />
+            <asp:BoundField DataField="Contrasena_Hash" HeaderText="Contrasena_Hash" />
             <asp:BoundField DataField="Fecha_Registro" HeaderText="Fecha_Registro" HtmlEncode="false" />
             <asp:BoundField DataField="Ultimo_Acceso" HeaderText="Ultimo_Acceso" HtmlEncode="false" />
             <asp:BoundField DataField="Activo" HeaderText="Activo" HtmlEncode="false" />

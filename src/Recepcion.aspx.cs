@@ -20,23 +20,20 @@ namespace TeltaLin
         protected void agregar(object sender, EventArgs e)
         {
             nuevaRecepcion = new Nuevo_Recepcion();
-            // Codificar la entrada del usuario
-            string nombre_Usuario = Server.HtmlEncode(txtNombre_Usuario.Text.Trim());
-            string contrasena_Hash = Server.HtmlEncode(txtContrasena_Hash.Text.Trim());
+            string nombre_Usuario = txtNombre_Usuario.Text.Trim();
+            string contrasena_Hash = txtContrasena_Hash.Text.Trim();
 
-            // Convertir las fechas desde los TextBox a DateTime
-            DateTime fecha_Registro = DateTime.Parse(txtFecha_Registro.Text);
-            TimeSpan ultimo_Acceso = TimeSpan.Parse(txtUltimo_Acceso.Text);  // Convertir a TimeSpan
-
-            // Convertir los valores enteros de los campos
-            int activo = int.Parse(txtActivo.Text);
-            int id_Paciente = int.Parse(txtId_Paciente.Text);
-            int id_Cita = int.Parse(txtId_Cita.Text);
-            int id_Paciente_Existe = int.Parse(txtId_Paciente_Existe.Text);
-            int id_Expediente = int.Parse(txtId_Expediente.Text);
+            // Convertir las fechas desde los TextBox a DateTime y TimeSpan, y los valores enteros de los campos
+            bool datosValidos = DateTime.TryParse(txtFecha_Registro.Text, out DateTime fecha_Registro)
+                & TimeSpan.TryParse(txtUltimo_Acceso.Text, out TimeSpan ultimo_Acceso)
+                & int.TryParse(txtActivo.Text, out int activo)
+                & int.TryParse(txtId_Paciente.Text, out int id_Paciente)
+                & int.TryParse(txtId_Cita.Text, out int id_Cita)
+                & int.TryParse(txtId_Paciente_Existe.Text, out int id_Paciente_Existe)
+                & int.TryParse(txtId_Expediente.Text, out int id_Expediente);
 
             // Llamar al método para crear la recepción
-            if (nuevaRecepcion.crear(nombre_Usuario, contrasena_Hash, fecha_Registro, ultimo_Acceso, activo, id_Paciente, id_Cita, id_Paciente_Existe, id_Expediente) > 0)
+            if (datosValidos && nuevaRecepcion.crear(nombre_Usuario, contrasena_Hash, fecha_Registro, ultimo_Acceso, activo, id_Paciente, id_Cita, id_Paciente_Existe, id_Expediente) > 0)
             {
                 nuevaRecepcion.grid_Recepcion(grid_Recepcion);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Recepción ingresada correctamente' });";
@@ -86,17 +83,17 @@ namespace TeltaLin
         {
             nuevaRecepcion = new Nuevo_Recepcion();
             int id_Recepcion = Convert.ToInt32(grid_Recepcion.SelectedValue);
-            string nombre_Usuario = Server.HtmlEncode(txtNombre_Usuario.Text.Trim());
-            string contrasena_Hash = Server.HtmlEncode(txtContrasena_Hash.Text.Trim());
-            DateTime fecha_Registro = DateTime.Parse(txtFecha_Registro.Text);
-            TimeSpan ultimo_Acceso = TimeSpan.Parse(txtUltimo_Acceso.Text);
-            int activo = int.Parse(txtActivo.Text);
-            int id_Paciente = int.Parse(txtId_Paciente.Text);
-            int id_Cita = int.Parse(txtId_Cita.Text);
-            int id_Paciente_Existe = int.Parse(txtId_Paciente_Existe.Text);
-            int id_Expediente = int.Parse(txtId_Expediente.Text);
+            string nombre_Usuario = txtNombre_Usuario.Text.Trim();
+            string contrasena_Hash = txtContrasena_Hash.Text.Trim();
+            bool datosValidos = DateTime.TryParse(txtFecha_Registro.Text, out DateTime fecha_Registro)
+                & TimeSpan.TryParse(txtUltimo_Acceso.Text, out TimeSpan ultimo_Acceso)
+                & int.TryParse(txtActivo.Text, out int activo)
+                & int.TryParse(txtId_Paciente.Text, out int id_Paciente)
+                & int.TryParse(txtId_Cita.Text, out int id_Cita)
+                & int.TryParse(txtId_Paciente_Existe.Text, out int id_Paciente_Existe)
+                & int.TryParse(txtId_Expediente.Text, out int id_Expediente);
 
-            if (nuevaRecepcion.actualizar(id_Recepcion, nombre_Usuario, contrasena_Hash, fecha_Registro, ultimo_Acceso, activo, id_Paciente, id_Cita, id_Paciente_Existe, id_Expediente) > 0)
+            if (datosValidos && nuevaRecepcion.actualizar(id_Recepcion, nombre_Usuario, contrasena_Hash, fecha_Registro, ultimo_Acceso, activo, id_Paciente, id_Cita, id_Paciente_Existe, id_Expediente) > 0)
             {
                 nuevaRecepcion.grid_Recepcion(grid_Recepcion);
 

@@ -73,7 +73,7 @@ namespace TeltaLin
             txtTipo_Estudio.Text = grid_Resultados_Laboratorio.SelectedRow.Cells[3].Text;
             txtId_Paciente.Text = grid_Resultados_Laboratorio.SelectedRow.Cells[4].Text;
             txtID_Laboratorista.Text = grid_Resultados_Laboratorio.SelectedRow.Cells[5].Text;
-            txtResultados.Text = grid_Resultados_Laboratorio.SelectedRow.Cells[6].Text;
+            txtResultados.Text = grid_Resultados_Laboratorio.SelectedRow.Cells[6].Text.Replace("&nbsp;", "");
 
             DateTime fecha = Convert.ToDateTime(grid_Resultados_Laboratorio.SelectedRow.Cells[7].Text);
             txtfecha.Text = fecha.ToString("yyyy-MM-dd");
@@ -103,7 +103,8 @@ namespace TeltaLin
         {
             resultados_laboratorios = new Resultados_Laboratorios();
 
-            if (resultados_laboratorios.actualizar(Convert.ToInt32(grid_Resultados_Laboratorio.SelectedValue), txtTipo_Estudio.Text, Convert.ToInt32(txtId_Paciente.Text), Convert.ToInt32(txtID_Laboratorista.Text), txtResultados.Text, txtfecha.Text) > 0)
+            if (int.TryParse(txtId_Paciente.Text, out int idPaciente) && int.TryParse(txtID_Laboratorista.Text, out int idLaboratorista)
+                && resultados_laboratorios.actualizar(Convert.ToInt32(grid_Resultados_Laboratorio.SelectedValue), txtTipo_Estudio.Text, idPaciente, idLaboratorista, txtResultados.Text, txtfecha.Text) > 0)
             {
                 resultados_laboratorios.grid_Resultados_Laboratorio(grid_Resultados_Laboratorio);
 

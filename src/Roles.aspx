@@ -20,8 +20,8 @@
             <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
             <asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" />
             <asp:BoundField DataField="Id_Rol" HeaderText="Id_Rol" HtmlEncode="false" />
-            <asp:BoundField DataField="Nombre" HeaderText="Nombre" HtmlEncode="false" />
-            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+            <asp:BoundField DataField="Nombre" HeaderText="Nombre" />
+            <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
         </Columns>
     </asp:GridView>
 </asp:Content>

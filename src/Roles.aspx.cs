@@ -21,9 +21,8 @@ namespace TeltaLin
         protected void agregar(object sender, EventArgs e)
         {
             nuevoRol = new Nuevo_Rol();
-            // Codificar la entrada del usuario
-            string nombre = Server.HtmlEncode(txtNombre.Text.Trim());
-            string descripcion = Server.HtmlEncode(txtDescripcion.Text.Trim());
+            string nombre = txtNombre.Text.Trim();
+            string descripcion = txtDescripcion.Text.Trim();
 
             if (nuevoRol.crear(nombre, descripcion) > 0)
             {
@@ -50,8 +49,8 @@ namespace TeltaLin
         {
             nuevoRol = new Nuevo_Rol();
             int idRol = Convert.ToInt32(grid_Roles.SelectedValue);
-            string nombre = Server.HtmlEncode(txtNombre.Text.Trim());
-            string descripcion = Server.HtmlEncode(txtDescripcion.Text.Trim());
+            string nombre = txtNombre.Text.Trim();
+            string descripcion = txtDescripcion.Text.Trim();
 
             if (nuevoRol.actualizar(idRol, nombre, descripcion) > 0)
             {

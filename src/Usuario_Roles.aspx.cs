@@ -23,11 +23,9 @@ namespace TeltaLin
         {
             nuevoUsuarioRol = new Modelo.Nuevo_Usuario_Rol();
 
-            int idRecepcion = int.Parse(txtId_Recepcion.Text.Trim());
-            int idRol = int.Parse(txtId_Rol.Text.Trim());
-            DateTime fechaAsignacion = DateTime.Parse(txtFecha_Asignacion.Text.Trim());
-
-            if (nuevoUsuarioRol.crear(idRecepcion, idRol, fechaAsignacion) > 0)
+            if (int.TryParse(txtId_Recepcion.Text.Trim(), out int idRecepcion) && int.TryParse(txtId_Rol.Text.Trim(), out int idRol)
+                && DateTime.TryParse(txtFecha_Asignacion.Text.Trim(), out DateTime fechaAsignacion)
+                && nuevoUsuarioRol.crear(idRecepcion, idRol, fechaAsignacion) > 0)
             {
                 nuevoUsuarioRol.grid_UsuarioRoles(grid_UsuarioRoles);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Asignación agregada correctamente' });";
@@ -55,11 +53,9 @@ namespace TeltaLin
         {
             nuevoUsuarioRol = new Modelo.Nuevo_Usuario_Rol();
 
-            int idRecepcion = int.Parse(txtId_Recepcion.Text.Trim());
-            int idRol = int.Parse(txtId_Rol.Text.Trim());
-            DateTime fechaAsignacion = DateTime.Parse(txtFecha_Asignacion.Text.Trim());
-
-            if (nuevoUsuarioRol.actualizar(idRecepcion, idRol, fechaAsignacion) > 0)
+            if (int.TryParse(txtId_Recepcion.Text.Trim(), out int idRecepcion) && int.TryParse(txtId_Rol.Text.Trim(), out int idRol)
+                && DateTime.TryParse(txtFecha_Asignacion.Text.Trim(), out DateTime fechaAsignacion)
+                && nuevoUsuarioRol.actualizar(idRecepcion, idRol, fechaAsignacion) > 0)
             {
                 nuevoUsuarioRol.grid_UsuarioRoles(grid_UsuarioRoles);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Asignación actualizada correctamente' });";

@@ -180,6 +180,19 @@ namespace TeltaLin.Tests
         }
 
         [Fact]
+        public async Task ActualizarSinIdAvisaQueNoEncontroElRegistro()
+        {
+            var cliente = new ClienteWeb();
+            var medico = (await cliente.Abrir("/ForMedico.aspx")).Con("txtNombre", "Sofía").Con("txtApellidoPaterno", "Mendoza")
+                .Con("txtApellidoMaterno", "Vega").Con("txtEspecilidad", "Ginecología").Con("txtTelefono", "5512345678").Con("txtCorreo", Marca() + "@teltalin.mx");
+            Assert.Contains("No se encontró ningún resultado con ese ID", (await cliente.Clic(medico, "btnActualizar")).Texto("lblMensaje"));
+
+            var laboratorista = (await cliente.Abrir("/ForLaboratorista.aspx")).Con("txtNombre", "Raúl Ortega")
+                .Con("txtCorreo", Marca() + "@laboratorio.mx").Con("txtTelefono", "5587654321");
+            Assert.Contains("No se encontró ningún resultado con ese ID", (await cliente.Clic(laboratorista, "btnActualizar")).Texto("lblMensaje"));
+        }
+
+        [Fact]
         public async Task VerDeCitasAdminAbreLaCita()
         {
             var cliente = new ClienteWeb();

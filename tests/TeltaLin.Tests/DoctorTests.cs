@@ -110,6 +110,10 @@ namespace TeltaLin.Tests
             Assert.Equal(motivo + " - Servicio: Fertilización in vitro", ficha.Valor("txtMotivo"));
             Assert.Equal("2026-03-04", ficha.Valor("txtFecha"));
             Assert.Contains((await cliente.Abrir("/CitasDoc.aspx")).Filas("gvCitas"), f => f.Any(c => c.StartsWith(motivo)) && f.Contains("10:00:00"));
+            // Actualizar cambia el servicio del motivo, sin agregar otro.
+            var actualizada = await cliente.Clic(ficha.Con("ddlServicios", "Ovodonación"), "btnActualizar");
+            Assert.Contains("Cita actualizada correctamente", actualizada.Texto("lblMensaje"));
+            Assert.Equal(motivo + " - Servicio: Ovodonación", (await cliente.Abrir(ficha.Url.PathAndQuery)).Valor("txtMotivo"));
             await Borrar(cliente, ficha, "Cita eliminada con éxito", "txtMotivo");
         }
 
@@ -231,8 +235,8 @@ namespace TeltaLin.Tests
         {
             var cliente = new ClienteWeb();
             var nombre = Unico("Estimulación ovárica");
-            // El código pide también el Id para agregar, aunque la base lo asigna.
-            var ficha = await AgregarYVer(cliente, "/ForTratamiento.aspx", p => p.Con("txtIdTratamiento", "0").Con("txtNombre", nombre)
+            // Sin Id: la base lo asigna.
+            var ficha = await AgregarYVer(cliente, "/ForTratamiento.aspx", p => p.Con("txtNombre", nombre)
                 .Con("txtDescripcion", "Fase 1").Con("txtFechaInicio", "2026-06-01").Con("txtFechaFin", "2026-06-20")
                 .Con("txtIdPaciente", "1").Con("txtIdMedico", "3"), "Tratamiento agregado con éxito",
                 "/TratamientoDoc1.aspx", "gvTratamientos", "txtNombre", nombre);
@@ -293,6 +297,20 @@ namespace TeltaLin.Tests
                 Assert.Contains(sinActualizar, (await cliente.Clic(formulario, "btnActualizar")).Texto("lblMensaje"));
                 Assert.Contains(inexistente, (await cliente.Clic(formulario.Con(id, "999999"), "btnBorrar")).Texto("lblMensaje"));
             }
+        }
+
+        [Fact]
+        public async Task ActualizarSinIdAvisaQueNoEncontroElRegistro()
+        {
+            var cliente = new ClienteWeb();
+            var historial = (await cliente.Abrir("/ForHistorial.aspx")).Con("txtIdPaciente", "1").Con("txtFechaConsulta", "2026-08-20")
+                .Con("txtSintomas", "Dolor").Con("txtDiagnostico", "Endometriosis").Con("txtTratamientoSugerido", "Laparoscopia")
+                .Con("txtObservaciones", "Control").Con("txtIdMedico", "1").Con("txtPsicologo", "Miguel Hernández");
+            Assert.Contains("No se encontró ningún historial con ese ID", (await cliente.Clic(historial, "btnActualizar")).Texto("lblMensaje"));
+
+            var resultado = (await cliente.Abrir("/ForResultadoLaboratorio.aspx")).Con("txtTipoEstudio", "Perfil hormonal")
+                .Con("txtResultado", "Normal").Con("txtFecha", "2026-07-15").Con("txtIdPaciente", "1").Con("txtIdLaboratorista", "1");
+            Assert.Contains("No se encontró ningún resultado con ese ID", (await cliente.Clic(resultado, "btnActualizar")).Texto("lblMensaje"));
         }
 
         [Fact]

@@ -283,6 +283,105 @@ namespace TeltaLin.Tests
             Assert.DoesNotContain(Filas(eliminado, "grid_RolPermisos"), f => f.Contains(rol));
         }
 
+        // Un campo guardado vacío se selecciona vacío, no con el relleno que la lista dibuja en su celda.
+        private static async Task VaciarYSeleccionar(string url, string grid, string boton, (string id, string valor)[] campos, string unico, string campo)
+        {
+            var cliente = new ClienteWeb();
+            var pagina = await cliente.Abrir(url);
+            foreach (var (id, valor) in campos)
+                pagina.Con(id, valor);
+            var seleccionado = await EnLaFila(cliente, await cliente.Clic(pagina, boton), grid, unico, "Seleccionar");
+            var vaciado = await cliente.Clic(seleccionado.Con(campo, ""), "btnActualizar");
+            Assert.Equal("", (await EnLaFila(cliente, vaciado, grid, unico, "Seleccionar")).Valor(campo));
+        }
+
+        [Fact]
+        public async Task UnCampoVacioSeSeleccionaVacio()
+        {
+            var paciente = Numero();
+            await VaciarYSeleccionar("/Citas.aspx", "grid_Cita", "btn_Agregar", new[] { ("txtFecha", "2030-01-15"), ("txtHora", "10:00"),
+                ("txtMotivo", "Consulta"), ("txtId_Medico", "1"), ("txtId_Paciente", paciente), ("txtid_consultorio", "1") }, paciente, "txtMotivo");
+            var medico = Numero();
+            await VaciarYSeleccionar("/Expediente.aspx", "grid_Expediente", "btn_Agregar", new[] { ("txtHistorial_Clinico", "Historial"),
+                ("txtId_Paciente", "1"), ("txtId_Medico", medico) }, medico, "txtHistorial_Clinico");
+        }
+
+        [Fact]
+        public async Task UnMedicoSinIdDeResultadosSeSeleccionaYSeActualiza()
+        {
+            var cliente = new ClienteWeb();
+            var correo = Unico() + "@teltalin.mx";
+            await cliente.Clic((await cliente.Abrir("/ForMedico.aspx")).Con("txtNombre", "Sofía").Con("txtApellidoPaterno", "Mendoza")
+                .Con("txtApellidoMaterno", "Vega").Con("txtEspecilidad", "Ginecología").Con("txtTelefono", "5512345678").Con("txtCorreo", correo), "btnAgregar");
+            var seleccionado = await EnLaFila(cliente, await cliente.Abrir("/Medico.aspx"), "grid_Medico", correo, "Seleccionar");
+            Assert.Equal("", seleccionado.Valor("txtId_Resultados"));
+            Assert.Equal("Fallo la actualizacion de los datos del medico ", Alerta(await cliente.Clic(seleccionado, "btnActualizar")));
+            var guardado = await cliente.Clic(seleccionado.Con("txtId_Resultados", "2"), "btnActualizar");
+            Assert.Equal("Actualizacion de los datos del medico exitosa", Alerta(guardado));
+            Assert.Contains(guardado.Filas("grid_Medico"), f => f.Contains(correo) && f[9] == "2");
+        }
+
+        [Fact]
+        public async Task UnRolSeGuardaComoSeEscribio()
+        {
+            var cliente = new ClienteWeb();
+            var nombre = "Caja & Recepción " + Unico();
+            await Crear(cliente, "/Roles.aspx", nombre);
+            var opciones = (await cliente.Abrir("/Rol_Permisos.aspx")).Control("ddlRol").QuerySelectorAll("option");
+            Assert.Contains(opciones, o => o.TextContent == nombre);
+        }
+
+        // Letras en un campo numérico (o una fecha que la página no admite): al agregar y al actualizar la página
+        // muestra su mensaje de fallo y no guarda nada.
+        private static async Task Rechazar(string url, string grid, string boton, (string id, string valor)[] campos, string unico,
+            (string id, string valor) malo, string alAgregar, string alActualizar)
+        {
+            var cliente = new ClienteWeb();
+            var pagina = await cliente.Abrir(url);
+            foreach (var (id, valor) in campos)
+                pagina.Con(id, valor);
+            Assert.Equal(alAgregar, Alerta(await cliente.Clic(pagina.Con(malo.id, malo.valor), boton)));
+            Assert.DoesNotContain(Filas(await cliente.Abrir(url), grid), f => f.Contains(unico));
+
+            var correcta = await cliente.Abrir(url);
+            foreach (var (id, valor) in campos)
+                correcta.Con(id, valor);
+            var seleccionado = await EnLaFila(cliente, await cliente.Clic(correcta, boton), grid, unico, "Seleccionar");
+            Assert.Equal(alActualizar, Alerta(await cliente.Clic(seleccionado.Con(malo.id, malo.valor), "btnActualizar")));
+            Assert.DoesNotContain(Filas(await cliente.Abrir(url), grid), f => f.Contains(unico) && f.Contains(malo.valor));
+        }
+
+        [Fact]
+        public async Task DatosQueNoSonNumerosNiFechasSeRechazanConElMensajeDeLaPagina()
+        {
+            var recepcion = Numero();
+            await Rechazar("/Usuario_Roles.aspx", "grid_UsuarioRoles", "btnAgregar", new[] { ("txtId_Recepcion", recepcion), ("txtId_Rol", "1"),
+                ("txtFecha_Asignacion", "2024-05-01") }, recepcion, ("txtId_Rol", "uno"), "No se pudo agregar la asignación", "No se pudo actualizar la asignación");
+            var tipo = "Alergia " + Unico();
+            await Rechazar("/Antecedentes.aspx", "grid_Antecedentes", "btnAgregar", new[] { ("txtId_Expediente", "1"), ("txtTipo", tipo),
+                ("txtDescripcion", "Penicilina"), ("txtGravedad", "Leve"), ("txtFecha_Registro", "2024-02-01") }, tipo,
+                ("txtFecha_Registro", "ayer"), "No se pudo ingresar el antecedente", "No se pudo actualizar el antecedente");
+            var consultorio = "Consultorio " + Unico();
+            await Rechazar("/Consultorios.aspx", "grid_Consultorios", "btn_Agregar", new[] { ("txtNombre", consultorio), ("txtUbicacion", "Planta alta"),
+                ("txtDescripcion", "Ultrasonido"), ("txtActivo", "1") }, consultorio, ("txtActivo", "sí"),
+                "No se pudo ingresar el consultorio", "Fallo la actualizacion del consultorio");
+            var instrucciones = "Tomar con agua " + Unico();
+            await Rechazar("/Detalles_Tratamiento.aspx", "grid_Detalles_Tratamiento", "btnAgregar", new[] { ("txtId_Tratamiento", "1"),
+                ("txtFrecuencia", "Cada 8 horas"), ("txtDuracion_Dias", "7"), ("txtInstrucciones_Especificas", instrucciones) }, instrucciones,
+                ("txtId_Tratamiento", "uno"), "No se pudo ingresar el detalle de tratamiento", "No se pudo actualizar el detalle");
+            var estudio = "Hormonal " + Letras();
+            await Rechazar("/Resultados_Laboratorio.aspx", "grid_Resultados_Laboratorio", "btn_Agregar", new[] { ("txtTipo_Estudio", estudio),
+                ("txtId_Paciente", "1"), ("txtID_Laboratorista", "1"), ("txtResultados", "Normal"), ("txtfecha", "2024-04-10") }, estudio,
+                ("txtId_Paciente", "uno"), "El ID del paciente debe contener solo números.", "Fallo la actualizacion de los datos");
+            var descripcion = "Endometriosis " + Unico();
+            await Rechazar("/Diagnostico.aspx", "grid_Diagnostico", "btn_Agregar", new[] { ("txtDescripcion", descripcion), ("txtFecha", "2024-03-01"),
+                ("txtId_Expediente", "1") }, descripcion, ("txtId_Expediente", "uno"), "No se pudo ingresar el paciente", "Fallo la actualizacion del consultorio");
+            var futuro = "Quiste " + Unico();
+            await Rechazar("/Diagnostico.aspx", "grid_Diagnostico", "btn_Agregar", new[] { ("txtDescripcion", futuro), ("txtFecha", "2024-03-01"),
+                ("txtId_Expediente", "1") }, futuro, ("txtFecha", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")),
+                "La fecha de nacimiento no puede ser mayor a la fecha actual.", "Fallo la actualizacion del consultorio");
+        }
+
         [Theory]
         [InlineData("/Paciente_Nuevo.aspx", "Nombre, Apellido Paterno, Apellido Materno, Fecha de Nacimiento, Sexo, Teléfono, Correo")]
         [InlineData("/Medico.aspx", "Nombre, Apellido Paterno, Apellido Materno, Especialidad, Teléfono, Correo, Id_Resultados")]

@@ -82,6 +82,34 @@ namespace TeltaLin.Tests
         }
 
         [Fact]
+        public async Task CrearLaCitaSinHaberEntradoLoAvisa()
+        {
+            var cliente = new ClienteWeb();
+            var formulario = await cliente.Abrir("/CitasFormulario.aspx");
+            var consultorio = formulario.Control("ddlConsultorio").QuerySelectorAll("option")[1].GetAttribute("value");
+            var creada = await cliente.Clic(formulario.Con("ddlConsultorio", consultorio), "btnCrearCita");
+            Assert.Equal("Ingrese con su CURP y elija médico, fecha y hora antes de crear la cita.", creada.Texto("lblMensaje"));
+        }
+
+        // Los datos que la cuenta deja vacíos se seleccionan vacíos en Paciente_Nuevo y se guardan así.
+        [Fact]
+        public async Task UnaCuentaSinDatosOpcionalesSeSeleccionaYSeActualizaEnPacienteNuevo()
+        {
+            var cliente = new ClienteWeb();
+            var curp = CurpNueva();
+            var nombre = "Clara" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            await CrearCuenta(cliente, curp, nombre);
+            var lista = await cliente.Abrir("/Paciente_Nuevo.aspx");
+            var seleccionado = await cliente.Enlace(lista, "Seleccionar", lista.Filas("grid_Paciente_Nuevo").FindIndex(f => f.Contains(nombre)));
+            Assert.Equal("", seleccionado.Valor("txtApellido_M"));
+            Assert.Equal("", seleccionado.Valor("txtCorreo"));
+            await cliente.Clic(seleccionado, "btnActualizar");
+            var doc = await cliente.Abrir("/PacienteDoc.aspx");
+            var ficha = await cliente.Enlace(doc, "Ver", doc.Filas("gvPaciente").FindIndex(f => f.Contains(curp)));
+            Assert.Equal("", ficha.Valor("txtApellidoMaterno"));
+        }
+
+        [Fact]
         public async Task UnPacienteNuevoLlegaAlFormularioDeLaCita()
         {
             var cliente = new ClienteWeb();
