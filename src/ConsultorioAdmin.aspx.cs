@@ -14,11 +14,11 @@ namespace TeltaLin
         {
             if (!IsPostBack)
             {
-                CargarCitas();
+                CargarConsultorios();
             }
         }
 
-        private void CargarCitas()
+        private void CargarConsultorios()
         {
             try
             {

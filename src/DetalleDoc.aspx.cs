@@ -48,10 +48,10 @@ namespace TeltaLin
                 int rowIndex = Convert.ToInt32(e.CommandArgument);
 
                 // Obtén el valor del DataKey correspondiente a la fila seleccionada
-                string ncedula = gvDetalles.DataKeys[rowIndex].Value.ToString();
+                string idDetalle = gvDetalles.DataKeys[rowIndex].Value.ToString();
 
                 // Redirige a la página ForDetalle.aspx pasando el Id del detalle como parámetro
-                Response.Redirect("ForDetalle.aspx?Id_Detalle_Tratamiento=" + ncedula);
+                Response.Redirect("ForDetalle.aspx?Id_Detalle_Tratamiento=" + idDetalle);
             }
         }
 

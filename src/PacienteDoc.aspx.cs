@@ -17,11 +17,11 @@ namespace TeltaLin
         {
             if (!IsPostBack)
             {
-                CargarResultados();
+                CargarPacientes();
             }
         }
 
-        private void CargarResultados()
+        private void CargarPacientes()
         {
             try
             {
@@ -50,10 +50,10 @@ namespace TeltaLin
                 int index = Convert.ToInt32(e.CommandArgument);
 
                 // Obtener el valor de la clave primaria asociada a esa fila
-                string consulta_cita = gvPaciente.DataKeys[index].Value.ToString();
+                string idPaciente = gvPaciente.DataKeys[index].Value.ToString();
 
                 // Redirigir con el valor en la cadena de consulta
-                Response.Redirect("ForPaciente.aspx?IdPaciente=" + consulta_cita);
+                Response.Redirect("ForPaciente.aspx?IdPaciente=" + idPaciente);
             }
         }
         protected void btnRegresar_Click(object sender, EventArgs e)

@@ -15,11 +15,11 @@ namespace TeltaLin
         {
             if (!IsPostBack)
             {
-                CargarCitas(); // cargar tabla
+                CargarPagos(); // cargar tabla
             }
         }
 
-        private void CargarCitas()
+        private void CargarPagos()
         {
             try
             {
@@ -47,10 +47,10 @@ namespace TeltaLin
                 int index = Convert.ToInt32(e.CommandArgument);
 
                 // Obtener el valor de la clave primaria asociada a esa fila
-                string consulta_cita = gvPago.DataKeys[index].Value.ToString();
+                string idPago = gvPago.DataKeys[index].Value.ToString();
 
                 // Redirigir con el valor en la cadena de consulta
-                Response.Redirect("ForPago.aspx?IdPago=" + consulta_cita);
+                Response.Redirect("ForPago.aspx?IdPago=" + idPago);
             }
         }
 

@@ -15,11 +15,11 @@ namespace TeltaLin
         {
             if (!IsPostBack)
             {
-                CargarCitas();
+                CargarResultados();
             }
         }
 
-        private void CargarCitas()
+        private void CargarResultados()
         {
             try
             {

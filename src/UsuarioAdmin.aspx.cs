@@ -16,10 +16,10 @@ namespace TeltaLin
         {
             if (!IsPostBack)
             {
-                CargarCitas();
+                CargarUsuarios();
             }
         }
-        private void CargarCitas()
+        private void CargarUsuarios()
         {
             try
             {
