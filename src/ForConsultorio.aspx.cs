@@ -12,11 +12,11 @@ namespace TeltaLin
         {
             if (!IsPostBack && Request.QueryString["IdConsultorio"] != null)
             {
-                CargarResultado();
+                CargarConsultorio();
             }
         }
 
-        private void CargarResultado()
+        private void CargarConsultorio()
         {
             try
             {

@@ -16,11 +16,11 @@ namespace TeltaLin
         {
             if (!IsPostBack && Request.QueryString["IdLaboratorista"] != null)
             {
-                CargarResultado();
+                CargarLaboratorista();
             }
         }
 
-        private void CargarResultado()
+        private void CargarLaboratorista()
         {
             try
             {

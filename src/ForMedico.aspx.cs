@@ -17,11 +17,11 @@ namespace TeltaLin
         {
             if (!IsPostBack && Request.QueryString["IdMedico"] != null)
             {
-                CargarResultado();
+                CargarMedico();
             }
         }
 
-        private void CargarResultado()
+        private void CargarMedico()
         {
             try
             {

@@ -13,12 +13,12 @@ namespace TeltaLin
         {
             if (!IsPostBack && Request.QueryString["IdPaciente"] != null)
             {
-                CargarHistorial();
+                CargarPaciente();
             }
         }
 
         // ✅ Cargar datos del paciente
-        private void CargarHistorial()
+        private void CargarPaciente()
         {
             try
             {

@@ -13,11 +13,11 @@ namespace TeltaLin
         {
             if (!IsPostBack && Request.QueryString["IdPago"] != null)
             {
-                CargarResultado();
+                CargarPago();
             }
         }
 
-        private void CargarResultado()
+        private void CargarPago()
         {
             try
             {
