@@ -11,17 +11,17 @@ namespace TeltaLin
         {
             if (!IsPostBack)
             {
-                CargarNombreDoctor();
+                CargarNombreAdministrador();
             }
         }
 
-        private void CargarNombreDoctor()
+        private void CargarNombreAdministrador()
         {
-            string nombreDoctor = Session["Usuario"] as string;
+            string nombreAdministrador = Session["Usuario"] as string;
 
-            if (!string.IsNullOrEmpty(nombreDoctor))
+            if (!string.IsNullOrEmpty(nombreAdministrador))
             {
-                lblUsuario.Text = nombreDoctor;
+                lblUsuario.Text = nombreAdministrador;
             }
             else
             {

@@ -16,9 +16,9 @@ namespace TeltaLin
         }
         protected void btnEntrar_Click(object sender, EventArgs e)
         {
-            string curp = txtCurp.Text.Trim();
+            string correo = txtCurp.Text.Trim();
 
-            if (string.IsNullOrEmpty(curp))
+            if (string.IsNullOrEmpty(correo))
             {
                 MostrarMensaje("Por favor ingrese un Correo.");
                 return;
@@ -29,12 +29,12 @@ namespace TeltaLin
                 conexionBD.AbrirConexion();
                 string query = "SELECT COUNT(*) FROM Medico WHERE Correo = @Correo";
                 SqlCommand cmd = new SqlCommand(query, conexionBD.conectar);
-                cmd.Parameters.AddWithValue("@Correo", curp);
+                cmd.Parameters.AddWithValue("@Correo", correo);
                 int count = (int)cmd.ExecuteScalar();
 
                 if (count > 0)
                 {
-                    Session["Correo"] = curp;
+                    Session["Correo"] = correo;
                     Response.Redirect("DoctorVis.aspx"); // Redirigir al doctor.
                 }
                 else
