@@ -21,10 +21,10 @@ namespace TeltaLin
         protected void agregar(object sender, EventArgs e)
         {
             nuevoPermiso = new Modelo.Nuevo_Permiso();
-            string nombreSanitized = txtNombre.Text.Trim();
-            string descripcionSanitized = txtDescripcion.Text.Trim();
+            string nombre = txtNombre.Text.Trim();
+            string descripcion = txtDescripcion.Text.Trim();
 
-            var res = int.TryParse(txtCodigo.Text, out int codigoSanitized) ? nuevoPermiso.crear(nombreSanitized, descripcionSanitized, codigoSanitized) : 0;
+            var res = int.TryParse(txtCodigo.Text, out int codigo) ? nuevoPermiso.crear(nombre, descripcion, codigo) : 0;
 
             if (res > 0)
             {
@@ -69,10 +69,10 @@ namespace TeltaLin
         {
             nuevoPermiso = new Modelo.Nuevo_Permiso();
             int idPermiso = Convert.ToInt32(grid_Permisos.SelectedValue);
-            string nombreSanitized = txtNombre.Text.Trim();
-            string descripcionSanitized = txtDescripcion.Text.Trim();
+            string nombre = txtNombre.Text.Trim();
+            string descripcion = txtDescripcion.Text.Trim();
 
-            var res = int.TryParse(txtCodigo.Text, out int codigoSanitized) ? nuevoPermiso.actualizar(idPermiso, nombreSanitized, descripcionSanitized, codigoSanitized) : 0;
+            var res = int.TryParse(txtCodigo.Text, out int codigo) ? nuevoPermiso.actualizar(idPermiso, nombre, descripcion, codigo) : 0;
 
             if (res > 0)
             {

@@ -24,9 +24,9 @@ namespace TeltaLin
         protected void btnAgregar_Click(object sender, EventArgs e)
         {
             nuevoRolPermiso = new Modelo.Nuevo_Rol_Permiso();
-            int rolesID = Convert.ToInt32(ddlRol.SelectedValue);
-            int permisosID = Convert.ToInt32(ddlPermiso.SelectedValue);
-            if (nuevoRolPermiso.agregar(rolesID, permisosID) > 0)
+            int idRol = Convert.ToInt32(ddlRol.SelectedValue);
+            int idPermiso = Convert.ToInt32(ddlPermiso.SelectedValue);
+            if (nuevoRolPermiso.agregar(idRol, idPermiso) > 0)
             {
                 nuevoRolPermiso.llenarGrid(grid_RolPermisos);
                 string script = "Swal.fire({ icon: 'success', title: '¡Éxito!', text: 'Permiso asignado correctamente' });";
